@@ -6,15 +6,9 @@ namespace Tallatix.Fehlzeiten.DocumentsTableGenerated
     using System.ComponentModel;
     using System.Runtime;
     using Valvavel.Core.Persistence;
-    using Valvavel.Core.Persistence.Queries;
     using Valvavel.Core.Persistence.Runtime;
-    using Valvavel.Core.Persistence.Diagnostics;
-    using Valvavel.Core.Persistence.Metadata;
-    using Valvavel.Core.Persistence.Metadata.Providers;
     // BC core
     using Tallatix.BusinessComponents.Core.Objects;
-    using Tallatix.BusinessComponents.Core.Validation;
-    using Tallatix.BusinessComponents.Administration.Objects.Interfaces;
 
 
 	[System.CodeDom.Compiler.GeneratedCodeAttribute( "Tallatix EntityDesigner", "3.0" )]

@@ -1,7 +1,5 @@
 using Tallatix.BusinessComponents.Core.Objects;
 using System;
-using Lannetra.AbsentTimes.Bo.Objects.Lx;
-using VALVAVEL.Core.Diagnostics;
 
 namespace Tallatix.Fehlzeiten.DocumentsTableGenerated
 {

@@ -7,7 +7,6 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
     using System.CodeDom.Compiler;
     using Valvavel.Core.Persistence;
     using Valvavel.Core.Persistence.Runtime;
-    using Valvavel.Core;
     
 
     #endregion

@@ -11,7 +11,6 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
     using Lannetra.AbsentTimes.Internal.Generated.Lx;
     using Valvavel.Core.Persistence;
     using Valvavel.Core.Persistence.SqlQuery;
-    using Lannetra.Components.BalloonControls;
     using Tallatix.BusinessComponents.AbsentEmployees.Objects;
     using Tallatix.BusinessComponents.Administration.Objects;
     using Tallatix.BusinessComponents.Administration.PersManAbsenceInterals;

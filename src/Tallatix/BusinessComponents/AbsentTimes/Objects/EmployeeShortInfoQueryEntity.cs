@@ -1,12 +1,8 @@
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using System.Reflection;
 using Valvavel.Core.Persistence;
-using Tallatix.BusinessComponents.Core.Objects;
 using Valvavel.Core.Persistence.Runtime;
-using Valvavel.Core.Persistence.SqlServer.Runtime;
-using Tallatix.BusinessComponents.Core.Objects.Interfaces;
 
 namespace Tallatix.BusinessComponents.AbsentTimes.Objects {
 	/// <summary>

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
-using Valvavel.Core.Patterns;
 using Valvavel.Core.Persistence;
 using Valvavel.Core.Persistence.SqlQuery;
 

@@ -11,8 +11,6 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
     using System.Collections.Generic;
     using System.IO;
 
-    using VALVAVEL.Core;
-    using VALVAVEL.Core.Diagnostics;
     using System.Security;
 
     /// <summary>

@@ -4,13 +4,8 @@ using Tallatix.BusinessComponents.Administration.Objects;
 using Tallatix.BusinessComponents.Administration.PersManAbsenceInterals;
 using Tallatix.BusinessComponents.AbsentTimes.Objects;
 using Tallatix.BusinessComponents.AbsentTimes.Objects.AbsentTimesCenter;
-using Tallatix.BusinessComponents.AbsentTimes.Objects.AbsentTimesCenter.Properties;
-using Tallatix.BusinessComponents.AbsentTimes.Objects.Extensions;
-using Tallatix.BusinessComponents.AbsentTimes.Objects.Resources;
-using Tallatix.BusinessComponents.Administration.Company.Objects;
 using Tallatix.BusinessComponents.Administration.Objects;
 using Tallatix.BusinessComponents.Core.Objects;
-using Tallatix.BusinessComponents.Empl.Objects;
 
 namespace Tallatix.BusinessComponents.AbsentTimes.Objects
 {
