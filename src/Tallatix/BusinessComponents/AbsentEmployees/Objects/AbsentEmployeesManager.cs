@@ -31,7 +31,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
             // Negative ids mean the list was built from a superior rather than a department, which
             // the calculation receives as summingUpBuildings.
             var summingUpBuildings = departmentId < 0;
-            return Calc.GetData_(referenceDate, memberIds, summingUpBuildings, departmentName, absentFunction);
+            return Calc.GetData_(referenceDate, memberIds, summingUpBuildings, departmentName, absentFunction)?.Cast<AbsentEmployeeInfo>();
         }
 
         public IEnumerable<AbsentEmployeeInfo> GetAbsentEmployeeListFromTo(DateTime dateFrom, DateTime dateTo, int idEmployee, int superiorId, AbsentFunction absentFunction)
@@ -40,7 +40,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
             string departmentName;
             memberIds = RetrieveEmployees(idEmployee, superiorId, out departmentName);
             var summingUpBuildings = superiorId < 0;
-            return Calc.GetMyAbsentEmployees(dateFrom, dateTo, memberIds, summingUpBuildings);
+            return Calc.GetMyAbsentEmployees(dateFrom, dateTo, memberIds, summingUpBuildings).Cast<AbsentEmployeeInfo>();
         }
 
         public IEnumerable<AbsentEmployeeInfo> GetAbsentEmployeeListReferenceDate(DateTime referenceDate, int departmentId, AbsentFunction absentFunction)

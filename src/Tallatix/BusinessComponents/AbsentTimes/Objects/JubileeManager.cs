@@ -475,14 +475,14 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
         [SuppressMessage("Microsoft.Reliability", "CA2000:Dispose objects before losing scope")]
         private void InternalRefresh(int user, int iMaxID, bool forceWrite)
         {
-            List<CheckRefreshAlreadyDone> listQ;
+            List<HasARefreshItem> listQ;
 
-            listQ = new QueryEntityAccessor<CheckRefreshAlreadyDone>()
+            listQ = new QueryEntityAccessor<HasARefreshItem>()
                    .LoadEntities(new SqlParameterCollection
                                      {
-                                         new SqlParameter(CheckRefreshAlreadyDone.Parameters.Fc, iMaxID),
-                                         new SqlParameter(CheckRefreshAlreadyDone.Parameters.U, user)
-                                     }, CheckRefreshAlreadyDone.Selects.Default);
+                                         new SqlParameter(HasARefreshItem.Parameters.FOREIGNKEY, iMaxID),
+                                         new SqlParameter(HasARefreshItem.Parameters.IDUSER, user)
+                                     }, HasARefreshItem.Selects.Default);
 
             var iDexists = (listQ.Any()) ? listQ.First().Dexists : 0;
 
