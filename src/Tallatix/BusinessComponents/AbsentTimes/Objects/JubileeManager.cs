@@ -342,7 +342,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
             var qroot2 = new WhereClause(WhereClauseRelationship.Or);
             query.WherePhrase.SubClauses.Add(qroot2);
 
-            // Only rows whose state is above 5 or unset pass this term.
+            // Only rows whose state is below 5 or unset pass this term.
             qroot2.Terms.Add(
                 WhereTerm.CreateCompare(SqlExpression.Number(5),
                                        SqlExpression.FieldInfo(JubileeEntity.Fields.IsDone),

@@ -227,7 +227,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
                 var name = FromCryptedName(fileinfo);
                 contents.Add(new AbsentTimesCenter.FileInformation
                              {
-                                 CreatedAt = File.GetLastWriteTime(name),
+                                 CreatedAt = File.GetLastWriteTime(fileinfo),
                                  FileName = Path.GetFileName(name)
                              });
             }

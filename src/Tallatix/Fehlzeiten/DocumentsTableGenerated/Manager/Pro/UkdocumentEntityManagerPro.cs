@@ -101,6 +101,7 @@ namespace Tallatix.Fehlzeiten.DocumentsTableGenerated.Manager.Pro
 					{
 						using (var doc = new Document(Instance, ep))
 						{
+							doc.ApproveDeleteEvent += OnDocumentApproveDelete;
 							docCol.Add(doc);
 						}
 					}
