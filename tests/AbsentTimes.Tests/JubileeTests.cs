@@ -84,6 +84,22 @@ namespace AbsentTimes.Tests
         }
 
         [Fact]
+        public void BirthdaysAcrossTheYearChangeAndOn29February()
+        {
+            _company.Execute("UPDATE LX_MITARBEITER SET datGeburtsdatum = '2000-02-29' WHERE lID_Mitarbeiter = 2;" +
+                             "UPDATE LX_MITARBEITER SET datGeburtsdatum = '1990-01-02' WHERE lID_Mitarbeiter = 3");
+
+            Manager.SetInterval(7, "10,25", true, 365, false, 20);
+
+            Func<int, int, DateTime> next = (month, day) => Enumerable.Range(DateTime.Today.Year, 2)
+                .Select(year => month == 2 && day == 29 && !DateTime.IsLeapYear(year) ? new DateTime(year, 3, 1) : new DateTime(year, month, day))
+                .First(date => date >= DateTime.Today);
+            var reminders = Manager.OpenAllJubilees(DateTime.Today, 7);
+            Assert.Contains(next(2, 29), reminders.Where(j => j.EmployeeId == 2).Select(j => j.Dat));
+            Assert.Contains(next(1, 2), reminders.Where(j => j.EmployeeId == 3).Select(j => j.Dat));
+        }
+
+        [Fact]
         public void DoneStateIsKeptAcrossARefresh()
         {
             Manager.SetInterval(7, "10,25", true, 10, true, 20);
