@@ -33,13 +33,16 @@ namespace AbsentTimes.Tests
         [Fact]
         public void AbsentTimesShortInfoListCarriesProfileSubstituteAndAddOnHolidays()
         {
+            _company.Execute("INSERT INTO UK_VERTRETER (MitarbeiterId, VertreterId, lDefault) VALUES (2, 4, 1);" +
+                             "INSERT INTO UK_ARBEITSPROFIL (MitarbeiterId, ArbeitstageProWoche, ArbeitszeitProWocheMinuten, GueltigVon, GueltigBis) VALUES (2, 4, 1920, '2020-01-01', '2099-12-31')");
+
             var list = ((IAbsentTimeShortInfoListProvider)Manager).GetAbsentTimesEmployeeShortInfoList(EmployeeFilter.AllEmployees);
 
             var bernd = list.Single(e => e.Id == 2);
             Assert.Equal("Standard", bernd.VacationGroupName);
-            Assert.Equal(5, bernd.WorkingDaysPerWeek);
-            Assert.Equal(40, bernd.WorkingTimePerWeekInHours);
-            Assert.Equal("Schulz, Clara", bernd.SubstituteName);
+            Assert.Equal(4, bernd.WorkingDaysPerWeek);
+            Assert.Equal(32, bernd.WorkingTimePerWeekInHours);
+            Assert.Equal("Krause, Dieter", bernd.SubstituteName);
             Assert.Equal("ja", bernd.HasIndividualAddOnHolidays);
             Assert.Equal("nein", list.Single(e => e.Id == 1).HasIndividualAddOnHolidays);
             Assert.DoesNotContain(list, e => e.Id == 4 || e.Id == 5);

@@ -106,8 +106,11 @@ namespace AbsentTimes.Tests
         public void AbsentTimesManagerListsByDepartmentAndBySuperior()
         {
             var manager = _company.Manager<IAbsentTimesManager>();
+            _company.Execute("INSERT INTO UK_VERTRETER (MitarbeiterId, VertreterId, Von, Bis, FehlzeitId) VALUES (2, 1, '2026-12-10', '2026-12-14', 1), (1, 3, '2026-12-01', '2026-12-14', 2)");
 
-            Assert.Equal(new[] { "Berger, Anna", "Maier, Bernd" }, manager.GetAbsentEmployeeListByDepartment(Day, 0).Select(a => a.PersonName).OrderBy(n => n));
+            var all = manager.GetAbsentEmployeeListByDepartment(Day, 0).ToList();
+            Assert.Equal(new[] { "Berger, Anna", "Maier, Bernd" }, all.Select(a => a.PersonName).OrderBy(n => n));
+            Assert.Empty(all.Single(a => a.Id == 1).SubstituteInfoList);
             var bernd = manager.GetAbsentEmployeeListBySuperior(Day, 1).Single();
             Assert.Equal("Urlaub", bernd.AbsenceType);
             var substitute = bernd.SubstituteInfoList.Single();
