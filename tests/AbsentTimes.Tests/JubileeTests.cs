@@ -15,8 +15,10 @@ namespace AbsentTimes.Tests
         public JubileeTests()
         {
             // Bernd's birthday is in 5 days, Clara joined 10 years ago in 8 days, Anna 25 years
-            // ago in 3 days; Gerd, whose birthday is in 2 days, left last month.
+            // ago in 3 days; Gerd, whose birthday is in 2 days, left last month. Anna, first in id
+            // order, has no birth date.
             _company.Execute(
+                "UPDATE LX_MITARBEITER SET datGeburtsdatum = NULL WHERE lID_Mitarbeiter = 1;" +
                 "UPDATE LX_MITARBEITER SET datGeburtsdatum = date('now', 'localtime', '+5 days', '-40 years') WHERE lID_Mitarbeiter = 2;" +
                 "UPDATE LX_MIT_EINAUSTR SET datEintritt = date('now', 'localtime', '+8 days', '-10 years') WHERE lid_Mitarbeiter = 3;" +
                 "UPDATE LX_MIT_EINAUSTR SET datEintritt = date('now', 'localtime', '+3 days', '-25 years') WHERE lid_Mitarbeiter = 1;" +

@@ -37,10 +37,10 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
             foreach (var employee in employees)
             {
                 DateTime? toReturn;               
-                // A false result ends the whole run, and the count written so far is returned. An
-                // employee without a birth date therefore stops the loop.
+                // A false result, such as for an employee without a birth date, skips this
+                // employee; the others are still written.
                 if (!WriteJubilee(year, employee.MitarbeiterId, employee.Geburtsdatum ?? DateTime.MinValue, xDaysBefore, JubileeType.Birthday, desiredType, user, out toReturn))
-                    return lWriteOK;
+                    continue;
                 lWriteOK++;
 
                 // If the show-from date falls in the previous year, for example an early-January
