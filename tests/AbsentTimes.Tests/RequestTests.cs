@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Xml.Linq;
 using Tallatix.BusinessComponents.AbsentTimes.Objects;
 using Xunit;
 
@@ -81,9 +83,10 @@ namespace AbsentTimes.Tests
             return _company.Session.Kernel.GetService<ITextEncrypter>().DecryptText(File.ReadAllText(path));
         }
 
-        private string ImportFile(string prefix, Guid antragId)
+        private XElement ImportFile(string prefix, Guid antragId)
         {
-            return Decrypted(Repository($"F1\\fehlzeiten\\import\\{prefix}_ID{antragId}.xml"));
+            var bytes = Encoding.UTF8.GetBytes(Decrypted(Repository($"F1\\fehlzeiten\\import\\{prefix}_ID{antragId}.xml")));
+            return XDocument.Load(new MemoryStream(bytes)).Root;
         }
 
         [Fact]
@@ -97,9 +100,9 @@ namespace AbsentTimes.Tests
             Assert.Contains("Urlaub", Decrypted(employeeCopy));
             Assert.True(File.Exists(superiorCopy));
             var importFile = ImportFile("UAntrag", created.ContentAsItem.AntragId);
-            Assert.Contains("<EmployeeNachname>Schulz</EmployeeNachname>", importFile);
-            Assert.Contains("<Personalnummer>P003</Personalnummer>", importFile);
-            Assert.Contains("<RepName>Maier, Bernd</RepName>", importFile);
+            Assert.Equal("Schulz", importFile.Element("EmployeeNachname").Value);
+            Assert.Equal("P003", importFile.Element("Personalnummer").Value);
+            Assert.Equal("Maier, Bernd", importFile.Descendants("RepName").Single().Value);
 
             var item = created.ContentAsItem;
             Assert.Equal("Urlaub", item.AbsenceType);
@@ -155,7 +158,7 @@ namespace AbsentTimes.Tests
                 Assert.Equal("Viel Spaß", copy.ContentAsItem.ReplyComments);
             }
 
-            Assert.Contains($"<AntragIdSourceAntrag>{created.ContentAsItem.AntragId}</AntragIdSourceAntrag>", ImportFile("UAntrag", decided.ContentAsItem.AntragId));
+            Assert.Equal(created.ContentAsItem.AntragId.ToString(), ImportFile("UAntrag", decided.ContentAsItem.AntragId).Element("AntragIdSourceAntrag").Value);
         }
 
         [Fact]
@@ -168,7 +171,7 @@ namespace AbsentTimes.Tests
             Assert.Contains("storno", cancelled.ContentAsItem.Status, StringComparison.OrdinalIgnoreCase);
             Assert.Equal("Krause, Dieter", cancelled.ContentAsItem.SuperiorName);
             Assert.Equal(1L, cancelled.ContentAsItem.OriginalSuperiorId);
-            Assert.Contains("<AbsenceRequestType>Storno</AbsenceRequestType>", ImportFile("UAntragStorno", cancelled.ContentAsItem.AntragId));
+            Assert.Equal("Storno", ImportFile("UAntragStorno", cancelled.ContentAsItem.AntragId).Element("AbsenceRequestType").Value);
             Assert.Equal("Doch nicht", _service.GetAbwesenheitsantragByGuid(1, 4, created.Guid, true).ContentAsItem.Comments);
             Assert.Empty(_service.GetAbwesenheitsantraege(1, 1, true));
         }

@@ -3,6 +3,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Text;
     using System.Xml.Serialization;
 
     public enum AbsenceRequestStatus
@@ -93,11 +94,17 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
 
         public string SerializeToXmlString()
         {
-            using (var writer = new StringWriter())
+            using (var writer = new Utf8StringWriter())
             {
                 new XmlSerializer(typeof(AbsenceRequestImportFile)).Serialize(writer, this);
                 return writer.ToString();
             }
+        }
+
+        /// <summary>Declares UTF-8, the encoding in which the import file is stored.</summary>
+        private sealed class Utf8StringWriter : StringWriter
+        {
+            public override Encoding Encoding => Encoding.UTF8;
         }
     }
 }
