@@ -2,6 +2,7 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Valvavel.Core.Persistence;
+using Tallatix.BusinessComponents.Core.Objects;
 using Valvavel.Core.Persistence.Runtime;
 
 namespace Tallatix.BusinessComponents.AbsentTimes.Objects {

@@ -101,7 +101,6 @@ namespace Tallatix.Fehlzeiten.DocumentsTableGenerated.Manager.Pro
 					{
 						using (var doc = new Document(Instance, ep))
 						{
-							doc.ApproveDeleteEvent += OnDocumentApproveDelete;
 							docCol.Add(doc);
 						}
 					}
