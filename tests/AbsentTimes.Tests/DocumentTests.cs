@@ -26,15 +26,14 @@ namespace AbsentTimes.Tests
             var documents = _company.Manager<IUkdocumentEntityManager>();
             documents.AddDocument(@"F1\brief.pdf", "P-9", "ITEM-1", "brief.pdf");
 
-            var registered = documents.RetrieveDocumentsFromPermanentId("ITEM-1");
-            Assert.Equal(new[] { @"F1\brief.pdf.crypted", @"F1\scan.pdf.crypted" }, registered.Select(d => d.FileName).OrderBy(n => n));
-            Assert.Equal(new[] { "ITEM-1", "P-9" }, registered.Select(d => d.PermanentId).OrderBy(n => n));
+            Assert.Equal(@"F1\scan.pdf.crypted", documents.RetrieveDocumentsFromPermanentId("ITEM-1").Single().FileName);
+            Assert.Equal(@"F1\brief.pdf.crypted", documents.RetrieveDocumentsFromPermanentId("P-9").Single().FileName);
 
             Assert.Equal(2, documents.RegisterDocumentsMapItemIdToPermanentId("ITEM-1", "P-1"));
-            Assert.All(documents.RetrieveDocumentsFromPermanentId("ITEM-1"), d => Assert.Equal("P-1", d.PermanentId));
+            Assert.Equal(new[] { @"F1\brief.pdf.crypted", @"F1\scan.pdf.crypted" }, documents.RetrieveDocumentsFromPermanentId("P-1").Select(d => d.FileName).OrderBy(n => n));
 
-            documents.UnregisterDocument("ITEM-1", "scan.pdf");
-            Assert.Equal(@"F1\brief.pdf.crypted", documents.RetrieveDocumentsFromPermanentId("ITEM-1").Single().FileName);
+            documents.UnregisterDocument("P-1", "scan.pdf");
+            Assert.Equal(@"F1\brief.pdf.crypted", documents.RetrieveDocumentsFromPermanentId("P-1").Single().FileName);
             Assert.Throws<ArgumentNullException>(() => documents.RegisterDocumentByItemId("x.pdf", null, "ITEM-2", "x.pdf"));
         }
 

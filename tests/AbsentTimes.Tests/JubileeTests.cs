@@ -52,6 +52,11 @@ namespace AbsentTimes.Tests
 
             Assert.Equal("10,25", Manager.GetInterval(7, ref showBirthday, ref daysBeforeBirthday, ref showJubilee, ref daysBeforeJubilee));
             Assert.Equal((false, 7, true, 30), (showBirthday, daysBeforeBirthday, showJubilee, daysBeforeJubilee));
+
+            Manager.SetInterval(7, string.Empty, true, 7, true, 30);
+            Assert.Equal(string.Empty, Manager.GetInterval(7, ref showBirthday, ref daysBeforeBirthday, ref showJubilee, ref daysBeforeJubilee));
+            Manager.SetInterval(7, "25", true, 7, true, 30);
+            Assert.Equal("25", Manager.GetInterval(7, ref showBirthday, ref daysBeforeBirthday, ref showJubilee, ref daysBeforeJubilee));
         }
 
         [Fact]

@@ -42,6 +42,10 @@ namespace AbsentTimes.Tests
             Assert.Equal(HooksTimeTypes.Morning, anna.AbsenceTimeBookingType);
             Assert.Equal("0711-100", anna.Phone);
             Assert.Equal("Vertrieb Nord", absent.First(a => a.Id == 3).Department);
+
+            _company.Execute("UPDATE UK_ARBEITSPROFIL SET MontagSollMinuten = 0, MittwochSollMinuten = 0, DonnerstagSollMinuten = 0, FreitagSollMinuten = 0 WHERE MitarbeiterId = 3");
+            var onlyTuesdays = Manager.GetAbsentEmployeeListReferenceDate(Day, 10, AbsentFunction.ab).Single(a => a.AbsenceType == "nachmittags frei");
+            Assert.Equal(new DateTime(2026, 12, 21), onlyTuesdays.DateTo);
         }
 
         [Fact]
@@ -71,6 +75,10 @@ namespace AbsentTimes.Tests
             var present = Manager.GetAbsentEmployeeListReferenceDate(Day, 10, AbsentFunction.an);
 
             Assert.Equal(new[] { "Berger, Anna: nachmittags anwesend", "Schulz, Clara: vormittags anwesend" }, present.Select(Line).OrderBy(l => l));
+
+            _company.Execute("INSERT INTO UK_FEHLZEIT (FehlzeitId, FehlzeitartId, MitarbeiterId, Von, Bis) VALUES (4, 300, 1, '2026-12-15', '2026-12-15');" +
+                             "INSERT INTO UK_FEHLZEITTAGESANGABEN (FehlzeitId, Datum, Fvormittag, Fnachmittag) VALUES (4, '2026-12-15', 0, 1)");
+            Assert.Equal(new[] { "Schulz, Clara: vormittags anwesend" }, Manager.GetAbsentEmployeeListReferenceDate(Day, 10, AbsentFunction.an).Select(Line));
         }
 
         [Fact]

@@ -158,7 +158,11 @@ namespace AbsentTimes.Tests
                 Assert.Equal("Viel Spaß", copy.ContentAsItem.ReplyComments);
             }
 
-            Assert.Equal(created.ContentAsItem.AntragId.ToString(), ImportFile("UAntrag", decided.ContentAsItem.AntragId).Element("AntragIdSourceAntrag").Value);
+            Assert.Equal(string.Empty, decided.ContentAsItem.Comments2);
+            Assert.Equal("Bitte Resturlaub prüfen", _service.GetAbwesenheitsantragByGuid(1, 3, created.Guid, false).ContentAsItem.Comments2);
+            var importFile = ImportFile("UAntrag", decided.ContentAsItem.AntragId);
+            Assert.Equal(created.ContentAsItem.AntragId.ToString(), importFile.Element("AntragIdSourceAntrag").Value);
+            Assert.Equal("Bitte Resturlaub prüfen", importFile.Element("Comments2").Value);
         }
 
         [Fact]

@@ -271,7 +271,8 @@ namespace Lannetra.Service.Intranet.Connection
         /// <returns>Returns the object's hash code.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // From Creation alone, as Equals compares.
+            return Creation.GetHashCode();
         }
     }
 }

@@ -658,15 +658,14 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				List<MitarbeiterEntity.IData> allEmployeesNeedingName = That.Queries.GetMitarbeiterEntityS(allEmployeesNeedingNameIDs).ToList();
 				resultSubstitutesListToday = AddNamesToSubstitutes( allEmployeesNeedingName, holidayFound, holidayLookupByBetriebsstaette );
 
-				// Employees whose grouped rows together cover both the morning and the afternoon
-				// get no holiday row added below. A single row is never enough, even one that
-				// covers the full day.
+				// Employees whose grouped rows together cover both the morning and the afternoon,
+				// also a single full-day row, get no holiday row added below.
 				IEnumerable<int> IDsAbsentWithFreeBothHonors = ResultList.GroupBy( r => r.Id )
 					.Where( l =>
 							{
 								bool bothHalves = false;
 
-								if ( l.Count() > 1 )
+								if ( l.Any() )
 								{
 									bool notWorkMorning = false;
 									bool notWorkAfternoon = false;
@@ -1369,10 +1368,12 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				if ( !t.Item1 && !t.Item2 )
 					return false;
 
-				if ( ( ( abs.type & HooksTimeTypes.amMorgen ) == HooksTimeTypes.amMorgen ) && t.Item2 )
+				// Only a booking of exactly one half leaves the other half unbooked; a full-day type
+				// (both bits) books the whole day.
+				if ( ( abs.type == HooksTimeTypes.amMorgen ) && t.Item2 )
 					return true; // nachmittags arbeiten
 
-				if ( ( ( abs.type & HooksTimeTypes.amNachmittag ) == HooksTimeTypes.amNachmittag ) && t.Item1 )
+				if ( ( abs.type == HooksTimeTypes.amNachmittag ) && t.Item1 )
 					return true; // vormittags arbeiten
 
 				return false;

@@ -589,12 +589,12 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual DateTime GetNextWorkingDayByUkarbeitsprofil(UkarbeitsprofilEntity.IData profile, DateTime datToday)
 		{
 			// The search starts on the day after datToday. datToday's own weekday is checked last,
-			// on the sixth step.
+			// on the seventh step.
 			var nextDayToCheck = datToday;
 			nextDayToCheck = nextDayToCheck.AddDays(1);
-			// The loop runs six steps (i from 1 to 6), checking datToday+1 through datToday+6. The
-			// seventh day, which is datToday's weekday a week later, is never checked.
-			for (var i = 1; i < 7; ++i, nextDayToCheck = nextDayToCheck.AddDays(1))
+			// The loop runs seven steps (i from 1 to 7), checking datToday+1 through datToday+7,
+			// the last being datToday's weekday a week later.
+			for (var i = 1; i <= 7; ++i, nextDayToCheck = nextDayToCheck.AddDays(1))
 			{
 				switch (nextDayToCheck.DayOfWeek)
 				{

@@ -80,10 +80,14 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
         {
             var approveInboxItem = GetAbwesenheitsantragByGuid(approveAbwesenheitsantrag.CompanyId,
                approveAbwesenheitsantrag.EmployeeId, approveAbwesenheitsantrag.Guid, true);
+            // The approver's view blanks the HR comment; the import file and the saved copies
+            // carry on the stored one, which the returned view again leaves out.
+            approveInboxItem.ContentAsItem.Comments2 = JsonSerializer.Deserialize<AbsenceRequestItem>(approveInboxItem.Contents.Replace("\\~", "\\\"")).Comments2;
 
             var importFile = CreateAndSaveImportFileForAbwesenheitsantragApproval(approveAbwesenheitsantrag, approveInboxItem);
             var contents = CreateContentsForAbwesenheitsantragApproval(approveAbwesenheitsantrag, approveInboxItem, importFile);
             var inboxItem = CreateAndSaveInboxItemsForAbwesenheitsantragApproval(approveAbwesenheitsantrag, approveInboxItem, importFile, contents);
+            contents.Comments2 = string.Empty;
 
             return new InboxItemV2Content(inboxItem, null, contents);
         }

@@ -44,11 +44,11 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
                 lWriteOK++;
 
                 // If the show-from date falls in the previous year, for example an early-January
-                // birthday with a long lead, the following year's occurrence is written as well.
-                // That way a reminder is present across the year change.
+                // birthday with a long lead, the following year's occurrence is written (or
+                // deleted) as well. That way a reminder is present across the year change.
                 if ((toReturn ?? DateTime.MaxValue).Year < year)
                 {
-                    if (WriteJubilee(year + 1, employee.MitarbeiterId, employee.Geburtsdatum ?? DateTime.MinValue, xDaysBefore, JubileeType.Birthday, JubileeType.Birthday, user, out toReturn))
+                    if (WriteJubilee(year + 1, employee.MitarbeiterId, employee.Geburtsdatum ?? DateTime.MinValue, xDaysBefore, JubileeType.Birthday, desiredType, user, out toReturn))
                         lWriteOK++;
                 }
             }
@@ -192,8 +192,9 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
 
                 // A reminder already marked done (1) keeps its show-from date as long as that date
                 // still lies between 0 and xDaysBefore days before the occurrence. Nothing is
-                // saved in that case, so the user's acknowledgement survives a refresh.
-                if (isDone == 1 && dtDays.HasValue)
+                // saved in that case, so the user's acknowledgement survives a refresh. A delete
+                // still removes it.
+                if (isDone == 1 && dtDays.HasValue && desiredType != JubileeType.DeleteAll)
                 {
                     var days = dtDays.Value.Days;
                     if (0 <= days && days <= xDaysBefore)
@@ -589,9 +590,10 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
 
             var intervalID = GetIntervalID(user, ref intervalOld, ref showBirthdayOld, ref daysBeforeBirthdayOld, ref showJubileeOld, ref daysBeforeJubileeOld);
             if (interval == null) throw new ArgumentNullException("interval");
-            var intervalsOld = intervalOld.Split(',').ToList()
+            // An empty list, stored or new, gives no years.
+            var intervalsOld = intervalOld.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList()
                 .Select(item => Convert.ToInt32(item, CultureInfo.InvariantCulture)).ToList();
-            var intervals = interval.Split(',').ToList()
+            var intervals = interval.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList()
                 .Select(item => Convert.ToInt32(item, CultureInfo.InvariantCulture)).ToList();
 
             // Only years present in the old list and absent from the new one are deleted. For

@@ -157,13 +157,14 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
         {
             // Company and employee ids arrive as strings, and Int32.Parse throws on null or
             // non-numeric values. Domain and Area are lower-cased so folder names do not vary with
-            // case.
-            var destFolder = Path.Combine(SpecificRepositoryPath(Int32.Parse(inboxItem.CompanyId), Int32.Parse(inboxItem.EmployeeIdTo), "inbox"), inboxItem.Domain.ToLowerInvariant(), inboxItem.Area.ToLowerInvariant());
+            // case; they are checked with the rest of the path to stay inside the repository.
+            var destFolder = SpecificRepositoryPath(Int32.Parse(inboxItem.CompanyId), Int32.Parse(inboxItem.EmployeeIdTo), Path.Combine("inbox", inboxItem.Domain.ToLowerInvariant(), inboxItem.Area.ToLowerInvariant()));
 
             Directory.CreateDirectory(destFolder);
 
             // There is one file per item guid. An existing file with the same guid is replaced.
-            var destFile = Path.Combine(destFolder, inboxItem.Guid + ".v1");
+            // Path.GetFileName drops any folder part of the guid.
+            var destFile = Path.Combine(destFolder, Path.GetFileName(inboxItem.Guid + ".v1"));
 
             if (File.Exists(destFile))
             {

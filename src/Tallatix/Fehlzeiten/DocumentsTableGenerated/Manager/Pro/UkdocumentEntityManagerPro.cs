@@ -91,10 +91,9 @@ namespace Tallatix.Fehlzeiten.DocumentsTableGenerated.Manager.Pro
 
 				var eQ = new Valvavel.Core.Persistence.SqlQuery.EntityQuery();
 				eQ.WherePhrase.Terms.Add(Valvavel.Core.Persistence.SqlQuery.WhereTerm.CreateCompare(
-					Valvavel.Core.Persistence.SqlQuery.SqlExpression.FieldInfo(DocumentEntity.Fields.Kennung),
+					Valvavel.Core.Persistence.SqlQuery.SqlExpression.FieldInfo(DocumentEntity.Fields.PermanentId),
 					Valvavel.Core.Persistence.SqlQuery.SqlExpression.String(permanentId),
 					Valvavel.Core.Persistence.SqlQuery.CompareOperator.Equal));
-				// The lookup compares Kennung, not PermanentId, against the given id.
 				foreach (var entity in new Valvavel.Core.Persistence.EntityAccessor<DocumentEntity>().LoadEntities(eQ))
 				{
 					using (var ep = new DefaultPersister<DocumentEntity>(entity))
