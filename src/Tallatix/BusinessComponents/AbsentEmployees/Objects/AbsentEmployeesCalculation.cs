@@ -12,7 +12,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 {
 	internal class AbsentEmployeesCalculation
 	{
-		public IEnumerable<object> GetData_(
+		public IEnumerable<object> GetData(
 			DateTime datToday,
 			List<int> maIdsList,
 			bool withAbsenceType,
@@ -26,7 +26,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 					return this.GetTerminatedEmployees( datToday, maIdsList, department );
 
 				case AbsentFunction.ab:
-					return this.GeAbsentEmployees2( datToday, maIdsList, withAbsenceType, department );
+					return this.GetAbsentEmployees2( datToday, maIdsList, withAbsenceType, department );
 
 				case AbsentFunction.an:
 					return this.GetPresentEmployees2( datToday, maIdsList, department );
@@ -39,33 +39,33 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		{
 
 			// This variant passes no department and skips employees who are off by profile.
-			return new GetMyAbsentEmployeesImpl(this).GeAbsentEmployees( datToday, bis, maIdsList, withAbsenceType, null );
+			return new GetMyAbsentEmployeesImpl(this).GetAbsentEmployees( datToday, bis, maIdsList, withAbsenceType, null );
 		}
 
 		internal IEnumerable<object> GetTerminatedEmployees( DateTime datToday, List<int> maIdsList, string department )
 		{
-			return new GetTerminatedEmployeesImlementation(this).GetTerminatedEmployees(datToday, maIdsList, department);
+			return new GetTerminatedEmployeesImplementation(this).GetTerminatedEmployees(datToday, maIdsList, department);
 		}
 
-		internal IEnumerable<object> GeAbsentEmployees( DateTime datToday, List<int> maIdsList, bool withAbsenceType, string department )
+		internal IEnumerable<object> GetAbsentEmployees( DateTime datToday, List<int> maIdsList, bool withAbsenceType, string department )
 		{
 			// From and to are both the same day, so only that day is queried.
-			return new GeAbsentEmployeesImpl(this).GeAbsentEmployees(datToday, datToday, maIdsList, withAbsenceType, department);
+			return new GetAbsentEmployeesImpl(this).GetAbsentEmployees(datToday, datToday, maIdsList, withAbsenceType, department);
 		}
 		
-		internal IEnumerable<object> GeAbsentEmployees2( DateTime datToday, List<int> maIdsList, bool withAbsenceType, string department )
+		internal IEnumerable<object> GetAbsentEmployees2( DateTime datToday, List<int> maIdsList, bool withAbsenceType, string department )
 		{
-			return new GeAbsentEmployeesImpl(this).GeAbsentEmployees2(datToday, datToday, maIdsList, withAbsenceType, department);
+			return new GetAbsentEmployeesImpl(this).GetAbsentEmployees2(datToday, datToday, maIdsList, withAbsenceType, department);
 		}
 		
 		internal IEnumerable<object> GetPresentEmployees( DateTime datToday, List<int> maIdsList, string department )
 		{
-			return new GetPresentEmployeesImlementation(this).GetPresentEmployees(datToday, maIdsList, department);
+			return new GetPresentEmployeesImplementation(this).GetPresentEmployees(datToday, maIdsList, department);
 		}
 		
 		internal IEnumerable<object> GetPresentEmployees2( DateTime datToday, List<int> maIdsList, string department )
 		{
-			return new GetPresentEmployeesImlementation(this).GetPresentEmployees2(datToday, maIdsList, department);
+			return new GetPresentEmployeesImplementation(this).GetPresentEmployees2(datToday, maIdsList, department);
 		}
 
 		public AbsentEmployeesQueries Queries { get; set; }
@@ -132,11 +132,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			internal SubstituteInfo SubstituteInfo { get; set; }
 		}
 
-		internal class GetTerminatedEmployeesImlementation
+		internal class GetTerminatedEmployeesImplementation
 		{
 			AbsentEmployeesCalculation That;
 
-			internal GetTerminatedEmployeesImlementation(AbsentEmployeesCalculation that)
+			internal GetTerminatedEmployeesImplementation(AbsentEmployeesCalculation that)
 			{
 				That = that;
 			}
@@ -168,16 +168,16 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 				resultList = AddNameInfosToResult( unemployedEmployees, resultList );
 
-				IEnumerable<MitkommEntity.IData> tt = That.Queries.GetCommunicationData( unemployedEmployees );
+				IEnumerable<MitkommEntity.IData> communicationData = That.Queries.GetCommunicationData( unemployedEmployees );
 
-				resultList.Join(tt, left => left.Id, right => right.BesitzerId, (a, b) =>
+				resultList.Join(communicationData, left => left.Id, right => right.BesitzerId, (a, b) =>
 				{
 					// Communication type 8 is written to Mail and type 3 to Phone. With several
 					// entries of the same type, the last one joined wins.
-					if ( b.KommTypId == 8 )
+					if ( b.KommTypId == (int)KommIDs.companyemail )
 						a.Mail = b.KommText;
 
-					if ( b.KommTypId == 3 )
+					if ( b.KommTypId == (int)KommIDs.companytel )
 						a.Phone = b.KommText;
 
 					return a;
@@ -214,14 +214,14 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		[SuppressMessage( "Microsoft.Performance", "CA1804:RemoveUnusedLocals", MessageId = "unused3" )]
 		private void ManageMailPhoneForResultList( List<AbsentEmployeeInfo> resultList )
 		{
-			var geto = Queries.GetCommunicationData( resultList.Select(item => item.Id ) );
+			var communicationData = Queries.GetCommunicationData( resultList.Select(item => item.Id ) );
 
-			resultList.Join(geto, left => left.Id, right => right.BesitzerId, (a, b) =>
+			resultList.Join(communicationData, left => left.Id, right => right.BesitzerId, (a, b) =>
 			{
-				if ( b.KommTypId == 8 )
+				if ( b.KommTypId == (int)KommIDs.companyemail )
 					a.Mail = b.KommText;
 
-				if ( b.KommTypId == 3 )
+				if ( b.KommTypId == (int)KommIDs.companytel )
 					a.Phone = b.KommText;
 
 				return a;
@@ -232,14 +232,14 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		// Mail, Telefon
 		private void ManageMailPhoneForSubstitutes( List<int> substitutesTodayIDs, List<SubstitutionHelper> resultSubstitutesListToday )
 		{
-			IEnumerable<MitkommEntity.IData> tt = Queries.GetCommunicationData( substitutesTodayIDs );
+			IEnumerable<MitkommEntity.IData> communicationData = Queries.GetCommunicationData( substitutesTodayIDs );
 
-			resultSubstitutesListToday.Join(tt, left => left.RawSubstitution.VertreterId, right => right.BesitzerId, (a, b) =>
+			resultSubstitutesListToday.Join(communicationData, left => left.RawSubstitution.VertreterId, right => right.BesitzerId, (a, b) =>
 			{
-				if ( b.KommTypId == 8 )
+				if ( b.KommTypId == (int)KommIDs.companyemail )
 					a.SubstituteInfo.Mail = b.KommText;
 
-				if ( b.KommTypId == 3 )
+				if ( b.KommTypId == (int)KommIDs.companytel )
 					a.SubstituteInfo.Phone = b.KommText;
 
 				return a;
@@ -248,24 +248,24 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 		/// <summary>
 		/// GetAzpData
-		/// aus gefilterter presentEmoloyeesNotWorkingTodayProfiles werden Informationen zu tmpAbsences zugreordnet und entsprechend zurückgegeben
+		/// aus gefilterter presentEmployeesNotWorkingTodayProfiles werden Informationen zu tmpAbsences zugreordnet und entsprechend zurückgegeben
 		/// </summary>
 		/// <param name="datToday"></param>
-		/// <param name="presentEmoloyeesNotWorkingTodayProfiles"></param>
+		/// <param name="presentEmployeesNotWorkingTodayProfiles"></param>
 		/// <returns></returns>
-		List<UkfehlzeitEntityIData> GetUkfehlzeitEntitysFromAzp( DateTime datToday, IEnumerable<UkarbeitsprofilEntity.IData> presentEmoloyeesNotWorkingTodayProfiles )
+		List<UkfehlzeitEntityIData> GetUkfehlzeitEntitysFromAzp( DateTime datToday, IEnumerable<UkarbeitsprofilEntity.IData> presentEmployeesNotWorkingTodayProfiles )
 		{
 			// Builds a pseudo absence for an employee who does not work today under the profile.
 			// It runs from today to the next working day, with type 1. FehlzeitId is the negated
 			// employee ID, so it cannot clash with real positive absence IDs. Example: employee 42
 			// gets FehlzeitId -42. A null employee ID gives 0.
-			return presentEmoloyeesNotWorkingTodayProfiles.Select(item =>
+			return presentEmployeesNotWorkingTodayProfiles.Select(item =>
 			{
 				DateTime nextWorkingDate = Queries.GetNextWorkingDayByUkarbeitsprofil( item, datToday );
 
 				return new UkfehlzeitEntityIData
 				{
-					FehlzeitartId = 1,
+					FehlzeitartId = (int)FzArtenTmp.FreiByAZP,
 					FehlzeitId = -item.MitarbeiterId ?? 0,
 					MitarbeiterId = item.MitarbeiterId,
 					Von = datToday,
@@ -278,11 +278,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		/// GetAzpData
 		/// </summary>
 		/// <param name="datToday"></param>
-		/// <param name="presentEmoloyeesNotWorkingTodayProfiles"></param>
+		/// <param name="presentEmployeesNotWorkingTodayProfiles"></param>
 		/// <returns></returns>
-		List<AbsenceWithTuple> GetUkfehlzeitEntitysFromAzpWithTuple( DateTime datToday, IEnumerable<UkarbeitsprofilEntity.IData> presentEmoloyeesNotWorkingTodayProfiles )
+		List<AbsenceWithTuple> GetUkfehlzeitEntitysFromAzpWithTuple( DateTime datToday, IEnumerable<UkarbeitsprofilEntity.IData> presentEmployeesNotWorkingTodayProfiles )
 		{
-			return presentEmoloyeesNotWorkingTodayProfiles.Select(item =>
+			return presentEmployeesNotWorkingTodayProfiles.Select(item =>
 			{ 
 				DateTime nextWorkingDate = Queries.GetNextWorkingDayByUkarbeitsprofil( item, datToday );
 
@@ -290,31 +290,31 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				{
 					Absence = new UkfehlzeitEntityIData
 					{
-						FehlzeitartId = 1,
+						FehlzeitartId = (int)FzArtenTmp.FreiByAZP,
 						FehlzeitId = -item.MitarbeiterId ?? 0,
 						MitarbeiterId = item.MitarbeiterId,
 						Von = datToday,
 						Bis = nextWorkingDate
 					},
-					TheTuple = GetPresentEmployeesImlementation.Get_Tuple_Work_Morning_Work_Afternooon(item, datToday)
+					TheTuple = GetPresentEmployeesImplementation.Get_Tuple_Work_Morning_Work_Afternoon(item, datToday)
 				};
 			} ).ToList();
 		}
 		
 		/// <summary>
 		/// GetAzpData
-		/// aus gefilterter presentEmoloyeesNotWorkingTodayProfiles werden Informationen zu tmpAbsences zugreordnet und entsprechend zurückgegeben
+		/// aus gefilterter presentEmployeesNotWorkingTodayProfiles werden Informationen zu tmpAbsences zugreordnet und entsprechend zurückgegeben
 		/// </summary>
 		/// <param name="datToday"></param>
-		/// <param name="presentEmoloyeesNotWorkingTodayProfiles"></param>
+		/// <param name="presentEmployeesNotWorkingTodayProfiles"></param>
 		/// <returns></returns>
-		static List<Tuple<bool, bool>> GetDueToWorkTupleFromAzp( DateTime datToday, IEnumerable<UkarbeitsprofilEntity.IData> presentEmoloyeesNotWorkingTodayProfiles )
+		static List<Tuple<bool, bool>> GetDueToWorkTupleFromAzp( DateTime datToday, IEnumerable<UkarbeitsprofilEntity.IData> presentEmployeesNotWorkingTodayProfiles )
 		{
 			var dt = new List<Tuple<bool, bool>>();
 
-			foreach ( UkarbeitsprofilEntity.IData azp in presentEmoloyeesNotWorkingTodayProfiles )
+			foreach ( UkarbeitsprofilEntity.IData azp in presentEmployeesNotWorkingTodayProfiles )
 			{
-				Tuple<bool, bool> d = GetPresentEmployeesImlementation.Get_Tuple_Work_Morning_Work_Afternooon( azp, datToday );
+				Tuple<bool, bool> d = GetPresentEmployeesImplementation.Get_Tuple_Work_Morning_Work_Afternoon( azp, datToday );
 				
 				dt.Add( d );
 			}
@@ -394,7 +394,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			tmpAbsences.Join( resultSubstitutesListToday, left => left.MitarbeiterId, right => right.RawSubstitution.VertreterId //drei Parameter of Join
 				, ( a, b ) =>
 			   {
-				   bool freeday = ( a.FehlzeitartId == 1 );
+				   bool freeday = ( a.FehlzeitartId == (int)FzArtenTmp.FreiByAZP );
 				   if ( a.Bis < b.RawSubstitution.Bis ) // Abwesenheit (a) endet vor der Vertretung (b)
 				   {
 					   // die Abwesenheit endet bevor die Vertretung endet.
@@ -416,12 +416,12 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		/// Informationstexte für die noch nicht zugesprochenenVertreter.
 		/// </summary>
 		/// <param name="datToday"></param>
-		/// <param name="presentEmoloyeesNotWorkingTodayIDs"></param>
+		/// <param name="presentEmployeesNotWorkingTodayIDs"></param>
 		/// <param name="tmpAbsences"></param>
 		/// <param name="substitutionsList"></param>
-		void AddSubstitutesForFreeByAzp( DateTime datToday, List<int> presentEmoloyeesNotWorkingTodayIDs, List<UkfehlzeitEntityIData> tmpAbsences, IList<VertreterEntity.IData> substitutionsList )
+		void AddSubstitutesForFreeByAzp( DateTime datToday, List<int> presentEmployeesNotWorkingTodayIDs, List<UkfehlzeitEntityIData> tmpAbsences, IList<VertreterEntity.IData> substitutionsList )
 		{
-			List<VertreterEntity.IData> substitutionsTodayFreeTime = Queries.GetSubstitutionListByFreeList( presentEmoloyeesNotWorkingTodayIDs ).ToList();
+			List<VertreterEntity.IData> substitutionsTodayFreeTime = Queries.GetSubstitutionListByFreeList( presentEmployeesNotWorkingTodayIDs ).ToList();
 
 			foreach ( VertreterEntityIData item in substitutionsTodayFreeTime.Join(tmpAbsences, left => left.MitarbeiterId, right => right.MitarbeiterId//drei Parameter of Join
 				, ( a, b ) => new VertreterEntityIData
@@ -468,17 +468,17 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			List<ViewfehlzeitartalleEntity.IData> absenceTypes = Queries.GetAllAbwArten(absenceIDs).ToList();
 			// Adds a synthetic type 1 "frei", because the rows built from work profiles use
 			// FehlzeitartId 1 and may have no entry in the queried types.
-			absenceTypes.Add( new ViewfehlzeitartalleEntityIData { FehlzeitartId = 1, Bezeichnung = "frei" } );
+			absenceTypes.Add( new ViewfehlzeitartalleEntityIData { FehlzeitartId = (int)FzArtenTmp.FreiByAZP, Bezeichnung = "frei" } );
 
 
 			tmp.Join( absenceTypes, left => left.RawAbsence.FehlzeitartId, right => right.FehlzeitartId, ( a, b ) =>
 			{
-				if ( a.RawAbsence.FehlzeitartId == 1 ) // frei
+				if ( a.RawAbsence.FehlzeitartId == (int)FzArtenTmp.FreiByAZP ) // frei
 				{
 					// Free time from the work profile shows the description itself when types are
 					// requested. Otherwise it shows the description with a half-day prefix. Other
 					// absences show "abwesend" unless types are requested.
-					a.ResultAbsence.AbsenceType = a.ResultAbsence.AbsenceType = withAbsenceType
+					a.ResultAbsence.AbsenceType = withAbsenceType
 						? b.Bezeichnung : GetAbwesendOrVormittagsOrNachmittagsText( a.ResultAbsence.AbsenceTimeBookingType, b.Bezeichnung );
 				}
 				else
@@ -489,34 +489,25 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			} ).ToList();
 		}
 
-		private IEnumerable<UkarbeitsprofilEntity.IData> GetPresentEmoloyeesNotWorkingTodayProfiles( DateTime datToday, List<int> presentEmployeeS )
+		private IEnumerable<UkarbeitsprofilEntity.IData> GetPresentEmployeesNotWorkingTodayProfiles( DateTime datToday, List<int> presentEmployeeS )
 		{
-			IEnumerable<UkarbeitsprofilEntity.IData> presentEmoloyeesNotWorkingTodayProfiles = Queries.GetUkarbeitsprofilEntityByFreeTodayS(datToday,
-				presentEmployeeS);
-
-			return presentEmoloyeesNotWorkingTodayProfiles;
+			return Queries.GetUkarbeitsprofilEntityByFreeTodayS(datToday, presentEmployeeS);
 		}
 		
-		private IEnumerable<UkarbeitsprofilEntity.IData> GetPresentEmoloyeesNotWorkingTodayProfiles2( DateTime datToday, List<int> presentEmployeeS )
+		private IEnumerable<UkarbeitsprofilEntity.IData> GetPresentEmployeesNotWorkingTodayProfiles2( DateTime datToday, List<int> presentEmployeeS )
 		{
-			IEnumerable<UkarbeitsprofilEntity.IData> presentEmoloyeesNotWorkingTodayProfiles = Queries.GetUkarbeitsprofilEntityByFreeTodaySOrPartialFreeDay(datToday,
-				presentEmployeeS);
-
-			return presentEmoloyeesNotWorkingTodayProfiles;
+			return Queries.GetUkarbeitsprofilEntityByFreeTodaySOrPartialFreeDay(datToday, presentEmployeeS);
 		}
 		
-		private IEnumerable<UkarbeitsprofilEntity.IData> GetEmoloyeesNotWorkingTodayProfiles( DateTime datToday, List<int> thatEmployeeS )
+		private IEnumerable<UkarbeitsprofilEntity.IData> GetEmployeesNotWorkingTodayProfiles( DateTime datToday, List<int> thatEmployeeS )
 		{
-			IEnumerable<UkarbeitsprofilEntity.IData> presentEmoloyeesNotWorkingTodayProfiles = Queries.GetUkarbeitsprofilEntityByTodayS(datToday,
-				thatEmployeeS);
-
-			return presentEmoloyeesNotWorkingTodayProfiles;
+			return Queries.GetUkarbeitsprofilEntityByTodayS(datToday, thatEmployeeS);
 		}
 
 		/// <summary>
 		/// "gemeinsamer" Part aller GetAbsentEmployees Implementationen
 		/// </summary>
-		private class GeAbsentEmployeesImpl
+		private class GetAbsentEmployeesImpl
 		{
 			protected AbsentEmployeesCalculation That;
 
@@ -527,7 +518,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			List<AbsentEmployeeInfo> ResultList;
 			List<SubstitutionHelper> resultSubstitutesListToday;
 
-			internal GeAbsentEmployeesImpl(AbsentEmployeesCalculation that)
+			internal GetAbsentEmployeesImpl(AbsentEmployeesCalculation that)
 			{
 				That = that;
 			}
@@ -551,7 +542,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 			[SuppressMessage( "Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity" )]
 			[SuppressMessage( "Microsoft.Usage", "CA1801:ReviewUnusedParameters", MessageId = "to" )]
-			internal IEnumerable<object> GeAbsentEmployees2( DateTime dateToday, DateTime to, List<int> maIdsList, bool withAbsenceType, string department )
+			internal IEnumerable<object> GetAbsentEmployees2( DateTime dateToday, DateTime to, List<int> maIdsList, bool withAbsenceType, string department )
 			{
 				// Restricts the input IDs to those still employed on the day. All later steps work
 				// on this reduced list.
@@ -561,21 +552,21 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 				absenceList = That.Queries.GetAbsenceTimesByDay(maIdsList, dateToday).ToList();
 
-				var hooks = AbsentEmployeesCalculation.GetPresentEmployeesImlementation.GetBookingHooksForThatDay( dateToday, absenceList ).ToList();
+				var hooks = AbsentEmployeesCalculation.GetPresentEmployeesImplementation.GetBookingHooksForThatDay( dateToday, absenceList ).ToList();
 
 				// Present here means having no booking hook that day. An absence whose type is 0
 				// for the day therefore still counts as present.
 				presentEmployeeIDs = maIdsList.Except(hooks.Select(item => item.idEmployee ) ).ToList();
 
-				List<int> presentEmoloyeesNotWorkingTodayIDs = null;
+				List<int> presentEmployeesNotWorkingTodayIDs = null;
 
-				var tmpAbsences = presentEmoloyeesNotWorkingTodayProfiles2( dateToday, ref presentEmoloyeesNotWorkingTodayIDs, maIdsList );
+				var tmpAbsences = presentEmployeesNotWorkingTodayProfiles2( dateToday, ref presentEmployeesNotWorkingTodayIDs, maIdsList );
 
-				resultSubstitutesListToday = RetrieveSubstitutionListToday(dateToday, presentEmoloyeesNotWorkingTodayIDs,
+				resultSubstitutesListToday = RetrieveSubstitutionListToday(dateToday, presentEmployeesNotWorkingTodayIDs,
 						tmpAbsences.Select(l => l.Absence).ToList() );
 
 
-				var deltaHooks = AbsentEmployeesCalculation.GetPresentEmployeesImlementation.GetFreeTimeHooksForThatDay( dateToday, tmpAbsences ).ToList();
+				var deltaHooks = AbsentEmployeesCalculation.GetPresentEmployeesImplementation.GetFreeTimeHooksForThatDay( dateToday, tmpAbsences ).ToList();
 
 				var hooksLookup = hooks.ToLookup( x => x.idEmployee );
 
@@ -660,7 +651,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 				// Employees whose grouped rows together cover both the morning and the afternoon,
 				// also a single full-day row, get no holiday row added below.
-				IEnumerable<int> IDsAbsentWithFreeBothHonors = ResultList.GroupBy( r => r.Id )
+				IEnumerable<int> IDsAbsentWithFreeBothHalves = ResultList.GroupBy( r => r.Id )
 					.Where( l =>
 							{
 								bool bothHalves = false;
@@ -688,7 +679,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 				// A holiday row is added for every employed ID except those already out for both
 				// halves, including employees who have no absence at all.
-				AddHolidayToAbsenceToResultList( allEmployeesNeedingName, maIdsList.Except( IDsAbsentWithFreeBothHonors ).ToList(), ResultList, holidayFound, holidayLookupByBetriebsstaette );
+				AddHolidayToAbsenceToResultList( allEmployeesNeedingName, maIdsList.Except( IDsAbsentWithFreeBothHalves ).ToList(), ResultList, holidayFound, holidayLookupByBetriebsstaette );
 
 				AddNamesToAbsentEmployees( allEmployeesNeedingName, ResultList );
 
@@ -703,7 +694,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				return ResultList.Where(item => !string.IsNullOrEmpty(item.PersonName ));
 			}
 
-			internal IEnumerable<object> GeAbsentEmployees( DateTime datToday, DateTime to, List<int> maIdsList, bool withAbsenceType, string department )
+			internal IEnumerable<object> GetAbsentEmployees( DateTime datToday, DateTime to, List<int> maIdsList, bool withAbsenceType, string department )
 			{
 				IEnumerable<UkfehlzeitEntity.IData> tmpabsenceList = That.Queries.GetAbsenceTimesByDay(maIdsList, datToday, to);
 
@@ -721,15 +712,15 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 				RemoveUnemployedEmployees( datToday );
 
-				List<int> presentEmoloyeesNotWorkingTodayIDs = null;
+				List<int> presentEmployeesNotWorkingTodayIDs = null;
 
-				List<UkfehlzeitEntityIData> tmpAbsences = presentEmoloyeesNotWorkingTodayProfiles( datToday, ref presentEmoloyeesNotWorkingTodayIDs );
+				List<UkfehlzeitEntityIData> tmpAbsences = presentEmployeesNotWorkingTodayProfiles( datToday, ref presentEmployeesNotWorkingTodayIDs );
 
 				ResultListHelp = absenceList.Select( item =>
 							{
-								var tt = new AbsenceDataHelper { RawAbsence = item };
+								var helper = new AbsenceDataHelper { RawAbsence = item };
 
-								tt.ResultAbsence = new AbsentEmployeeInfo
+								helper.ResultAbsence = new AbsentEmployeeInfo
 								{
 									Id = item.MitarbeiterId ?? 0,
 									DateFrom = item.Von ?? DateTime.MinValue,
@@ -738,7 +729,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 									AbsenceTimeBookingType = AbsentEmployeesQueries.GetAbsenceTimeBookingType( item )
 								};
 
-								return tt;
+								return helper;
 							} ).ToList();
 
 				ResultList = ResultListHelp.Select( item => item.ResultAbsence ).ToList();
@@ -748,7 +739,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				AddSternchenInfo( absenceList, ResultListHelp );
 
 
-				resultSubstitutesListToday = RetrieveSubstitutionListToday( datToday, presentEmoloyeesNotWorkingTodayIDs, tmpAbsences );
+				resultSubstitutesListToday = RetrieveSubstitutionListToday( datToday, presentEmployeesNotWorkingTodayIDs, tmpAbsences );
 
 				List<int> substitutesTodayIDs = resultSubstitutesListToday.Select( item =>
 														{
@@ -772,7 +763,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 				ILookup<int, EmployeeHoliday> holidayLookupByBetriebsstaette;
 
-				bool holidayFound = RegardHolidaysInResultList( datToday, presentEmoloyeesNotWorkingTodayIDs, ResultList, allEmployeesNeedingNameIDs, out holidayLookupByBetriebsstaette );
+				bool holidayFound = RegardHolidaysInResultList( datToday, presentEmployeesNotWorkingTodayIDs, ResultList, allEmployeesNeedingNameIDs, out holidayLookupByBetriebsstaette );
 
 				List<MitarbeiterEntity.IData> allEmployeesNeedingName = That.Queries.GetMitarbeiterEntityS(allEmployeesNeedingNameIDs).ToList();
 
@@ -894,15 +885,15 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 					   } ).ToList();
 			}
 
-			private List<SubstitutionHelper> RetrieveSubstitutionListToday( DateTime datToday, List<int> presentEmoloyeesNotWorkingTodayIDs, List<UkfehlzeitEntityIData> tmpAbsences )
+			private List<SubstitutionHelper> RetrieveSubstitutionListToday( DateTime datToday, List<int> presentEmployeesNotWorkingTodayIDs, List<UkfehlzeitEntityIData> tmpAbsences )
 			{
 				IEnumerable<int> tmpAbsenceIDs = absenceList.Select(abs => abs.FehlzeitId );
 
 				IList<VertreterEntity.IData> substitutionsList = That.Queries.GetSubstitutionListByAbsentTimesList(tmpAbsenceIDs, datToday);
 
-				if ( presentEmoloyeesNotWorkingTodayIDs.Any() )
+				if ( presentEmployeesNotWorkingTodayIDs.Any() )
 				{
-					That.AddSubstitutesForFreeByAzp( datToday, presentEmoloyeesNotWorkingTodayIDs, tmpAbsences, substitutionsList );
+					That.AddSubstitutesForFreeByAzp( datToday, presentEmployeesNotWorkingTodayIDs, tmpAbsences, substitutionsList );
 				}
 
 				return substitutionsList.Select( item =>
@@ -923,7 +914,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				} ).ToList();
 			}
 
-			private bool RegardHolidaysInResultList( DateTime datToday, List<int> presentEmoloyeesNotWorkingTodayIDs, List<AbsentEmployeeInfo> resultList, List<int> allEmployeesNeedingNameIDs, out ILookup<int, EmployeeHoliday> holidayLookupByBetriebsstaette )
+			private bool RegardHolidaysInResultList( DateTime datToday, List<int> presentEmployeesNotWorkingTodayIDs, List<AbsentEmployeeInfo> resultList, List<int> allEmployeesNeedingNameIDs, out ILookup<int, EmployeeHoliday> holidayLookupByBetriebsstaette )
 			{
 				List<EmployeeHoliday> holidayInThatProfile = AbsentEmployeesQueries.GetHolidays( datToday ).ToList();
 
@@ -935,7 +926,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				{
 					// Only employees who are present and working by profile are checked for a site
 					// holiday. They get a holiday row and are added to the name lookup.
-					List<int> presentEmployeesWorkingTodayIDs = presentEmployeeIDs.Except(presentEmoloyeesNotWorkingTodayIDs).ToList();
+					List<int> presentEmployeesWorkingTodayIDs = presentEmployeeIDs.Except(presentEmployeesNotWorkingTodayIDs).ToList();
 
 					// alle Employees in presentEmployeeIDs, die wg. Feiertag (heute) nicht zur Arbeit kommen müssen.
 					// und keine Abwesenheit haben.
@@ -958,7 +949,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 								   {
 									   t = HooksTimeTypes.amNachmittag;
 								   }
-								   AbsentEmployeeInfo tpp = new AbsentEmployeeInfo
+								   AbsentEmployeeInfo holidayInfo = new AbsentEmployeeInfo
 								   {
 									   Id = a.MitarbeiterId,
 									   DateFrom = b.Datum ?? DateTime.MinValue,
@@ -968,7 +959,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 									   AbsenceTimeBookingType = t
 								   };
 
-								   return tpp;
+								   return holidayInfo;
 							   } ).ToList();
 
 					foreach ( AbsentEmployeeInfo item in employeesHavingHolidayInstead )
@@ -986,19 +977,19 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 			/// <summary>
 			/// GetAzpData
-			/// aus gefilterter presentEmoloyeesNotWorkingTodayProfiles werden Informationen zu tmpAbsences zugreordnet und entsprechend zurückgegeben
+			/// aus gefilterter presentEmployeesNotWorkingTodayProfiles werden Informationen zu tmpAbsences zugreordnet und entsprechend zurückgegeben
 			/// </summary>
 			/// <param name="datToday"></param>
-			/// <param name="presentEmoloyeesNotWorkingTodayIDs"></param>
+			/// <param name="presentEmployeesNotWorkingTodayIDs"></param>
 			/// <returns></returns>
-			protected virtual List<UkfehlzeitEntityIData> presentEmoloyeesNotWorkingTodayProfiles( DateTime datToday, ref List<int> presentEmoloyeesNotWorkingTodayIDs )
+			protected virtual List<UkfehlzeitEntityIData> presentEmployeesNotWorkingTodayProfiles( DateTime datToday, ref List<int> presentEmployeesNotWorkingTodayIDs )
 			{
 				List<UkfehlzeitEntityIData> tmpAbsences;
 
-				IEnumerable<UkarbeitsprofilEntity.IData> presentEmoloyeesNotWorkingTodayProfiles = That.GetPresentEmoloyeesNotWorkingTodayProfiles(datToday,
+				IEnumerable<UkarbeitsprofilEntity.IData> presentEmployeesNotWorkingTodayProfiles = That.GetPresentEmployeesNotWorkingTodayProfiles(datToday,
 					presentEmployeeIDs).ToList();
 
-				presentEmoloyeesNotWorkingTodayIDs = presentEmoloyeesNotWorkingTodayProfiles.Select( item =>
+				presentEmployeesNotWorkingTodayIDs = presentEmployeesNotWorkingTodayProfiles.Select( item =>
 				{
 					int? id = item.MitarbeiterId;
 
@@ -1008,7 +999,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 					return id.Value;
 				} ).ToList();
 
-				tmpAbsences = That.GetUkfehlzeitEntitysFromAzp(datToday, presentEmoloyeesNotWorkingTodayProfiles);
+				tmpAbsences = That.GetUkfehlzeitEntitysFromAzp(datToday, presentEmployeesNotWorkingTodayProfiles);
 
 				foreach ( UkfehlzeitEntityIData item in tmpAbsences )
 				{
@@ -1020,17 +1011,17 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			
 			/// <summary>
 			/// GetAzpData
-			/// aus gefilterter presentEmoloyeesNotWorkingTodayProfiles werden Informationen zu tmpAbsences zugreordnet und entsprechend zurückgegeben
+			/// aus gefilterter presentEmployeesNotWorkingTodayProfiles werden Informationen zu tmpAbsences zugreordnet und entsprechend zurückgegeben
 			/// </summary>
 			/// <param name="datToday"></param>
-			/// <param name="presentEmoloyeesNotWorkingTodayIDs"></param>
+			/// <param name="presentEmployeesNotWorkingTodayIDs"></param>
 			/// <returns></returns>
-			protected virtual List<AbsenceWithTuple> presentEmoloyeesNotWorkingTodayProfiles2( DateTime datToday, ref List<int> presentEmoloyeesNotWorkingTodayIDs, List<int> maIdsList )
+			protected virtual List<AbsenceWithTuple> presentEmployeesNotWorkingTodayProfiles2( DateTime datToday, ref List<int> presentEmployeesNotWorkingTodayIDs, List<int> maIdsList )
 			{
-				IEnumerable<UkarbeitsprofilEntity.IData> presentEmoloyeesNotWorkingTodayProfiles = That.GetPresentEmoloyeesNotWorkingTodayProfiles2(datToday,
+				IEnumerable<UkarbeitsprofilEntity.IData> presentEmployeesNotWorkingTodayProfiles = That.GetPresentEmployeesNotWorkingTodayProfiles2(datToday,
 					maIdsList).ToList();
 
-				presentEmoloyeesNotWorkingTodayIDs = presentEmoloyeesNotWorkingTodayProfiles.Select( item =>
+				presentEmployeesNotWorkingTodayIDs = presentEmployeesNotWorkingTodayProfiles.Select( item =>
 				{
 					int? id = item.MitarbeiterId;
 
@@ -1040,22 +1031,22 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 					return id.Value;
 				} ).ToList();
 
-				return That.GetUkfehlzeitEntitysFromAzpWithTuple(datToday, presentEmoloyeesNotWorkingTodayProfiles);
+				return That.GetUkfehlzeitEntitysFromAzpWithTuple(datToday, presentEmployeesNotWorkingTodayProfiles);
 			}
 			
 			/// <summary>
 			/// GetAzpData
-			/// aus gefilterter presentEmoloyeesNotWorkingTodayProfiles werden Informationen zu tmpAbsences zugreordnet und entsprechend zurückgegeben
+			/// aus gefilterter presentEmployeesNotWorkingTodayProfiles werden Informationen zu tmpAbsences zugreordnet und entsprechend zurückgegeben
 			/// </summary>
 			/// <param name="datToday"></param>
-			/// <param name="presentEmoloyeesNotWorkingTodayIDs"></param>
+			/// <param name="presentEmployeesNotWorkingTodayIDs"></param>
 			/// <returns></returns>
-			protected virtual List<Tuple<bool, bool>> presentEmoloyeesNotWorkingTodayProfiles2Tuples( DateTime datToday, ref List<int> presentEmoloyeesNotWorkingTodayIDs )
+			protected virtual List<Tuple<bool, bool>> presentEmployeesNotWorkingTodayProfiles2Tuples( DateTime datToday, ref List<int> presentEmployeesNotWorkingTodayIDs )
 			{
-				IEnumerable<UkarbeitsprofilEntity.IData> presentEmoloyeesNotWorkingTodayProfiles = That.GetPresentEmoloyeesNotWorkingTodayProfiles2(datToday,
+				IEnumerable<UkarbeitsprofilEntity.IData> presentEmployeesNotWorkingTodayProfiles = That.GetPresentEmployeesNotWorkingTodayProfiles2(datToday,
 					presentEmployeeIDs).ToList();
 
-				presentEmoloyeesNotWorkingTodayIDs = presentEmoloyeesNotWorkingTodayProfiles.Select( item =>
+				presentEmployeesNotWorkingTodayIDs = presentEmployeesNotWorkingTodayProfiles.Select( item =>
 				{
 					int? id = item.MitarbeiterId;
 
@@ -1065,7 +1056,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 					return id.Value;
 				} ).ToList();
 
-				return GetDueToWorkTupleFromAzp( datToday, presentEmoloyeesNotWorkingTodayProfiles );
+				return GetDueToWorkTupleFromAzp( datToday, presentEmployeesNotWorkingTodayProfiles );
 			}
 
 			/// <summary>
@@ -1081,7 +1072,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 		}
 
-		private class GetMyAbsentEmployeesImpl : GeAbsentEmployeesImpl
+		private class GetMyAbsentEmployeesImpl : GetAbsentEmployeesImpl
 		{
 			internal GetMyAbsentEmployeesImpl(AbsentEmployeesCalculation that)
 				: base(that)
@@ -1090,9 +1081,9 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			/// <summary>
 			/// Employees off by profile are not added as absences in this variant.
 			/// </summary>
-			protected override List<UkfehlzeitEntityIData> presentEmoloyeesNotWorkingTodayProfiles( DateTime datToday, ref List<int> presentEmoloyeesNotWorkingTodayIDs )
+			protected override List<UkfehlzeitEntityIData> presentEmployeesNotWorkingTodayProfiles( DateTime datToday, ref List<int> presentEmployeesNotWorkingTodayIDs )
 			{
-				presentEmoloyeesNotWorkingTodayIDs = new List<int>();
+				presentEmployeesNotWorkingTodayIDs = new List<int>();
 				return new List<UkfehlzeitEntityIData>();
 			}
 		}
@@ -1122,11 +1113,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		}
 
 
-		internal class GetPresentEmployeesImlementation
+		internal class GetPresentEmployeesImplementation
 		{
 			AbsentEmployeesCalculation That;
 			
-			internal GetPresentEmployeesImlementation(AbsentEmployeesCalculation that)
+			internal GetPresentEmployeesImplementation(AbsentEmployeesCalculation that)
 			{
 				That = that;
 			}
@@ -1157,24 +1148,24 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				return "";
 			}
 			
-			private static Tuple<bool, bool> GetResultingPresence( UkarbeitsprofilEntity.IData azp, IEnumerable<DayBookingAbsences> dayBookingAbsenceses, DateTime datToday )
+			private static Tuple<bool, bool> GetResultingPresence( UkarbeitsprofilEntity.IData azp, IEnumerable<DayBookingAbsences> dayBookingAbsences, DateTime datToday )
 			{
-				Tuple<bool, bool> t = Get_Tuple_Work_Morning_Work_Afternooon(azp, datToday);
+				Tuple<bool, bool> t = Get_Tuple_Work_Morning_Work_Afternoon(azp, datToday);
 
 				bool MorgenGearbeitet = t.Item1;
 				bool NachmittagGearbeitet = t.Item2;
 
 				// A null booking set leaves the profile's own halves unchanged.
-				if ( dayBookingAbsenceses != null ) // immer außer bei GetMyAbsentEmployees!
+				if ( dayBookingAbsences != null ) // immer außer bei GetMyAbsentEmployees!
 				{
-					if ( dayBookingAbsenceses.Any() )
+					if ( dayBookingAbsences.Any() )
 					{
 						// Only the first booking of the employee is looked at. A booking that
 						// covers the afternoon leaves the morning as worked, and one that covers
 						// the morning leaves the afternoon as worked, but only if the profile has
 						// that half as working time.
-						MorgenGearbeitet = t.Item1 && ( ( ( dayBookingAbsenceses.First().type ) & HooksTimeTypes.amNachmittag ) != 0 );
-						NachmittagGearbeitet = t.Item2 && ( ( ( dayBookingAbsenceses.First().type ) & HooksTimeTypes.amMorgen ) != 0 );
+						MorgenGearbeitet = t.Item1 && ( ( ( dayBookingAbsences.First().type ) & HooksTimeTypes.amNachmittag ) != 0 );
+						NachmittagGearbeitet = t.Item2 && ( ( ( dayBookingAbsences.First().type ) & HooksTimeTypes.amMorgen ) != 0 );
 					}
 				}
 
@@ -1194,11 +1185,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				return r;
 			}
 
-			internal static IEnumerable<UkarbeitsprofilEntity.IData> Get_Working_Poeple_For_Day( DateTime datToday, IEnumerable<UkarbeitsprofilEntity.IData> profiles )
+			internal static IEnumerable<UkarbeitsprofilEntity.IData> Get_Working_People_For_Day( DateTime datToday, IEnumerable<UkarbeitsprofilEntity.IData> profiles )
 			{
 				return profiles.Where( p =>
 				{
-					Tuple<bool, bool> t = Get_Tuple_Work_Morning_Work_Afternooon( p, datToday );
+					Tuple<bool, bool> t = Get_Tuple_Work_Morning_Work_Afternoon( p, datToday );
 
 					return ( t.Item1 || t.Item2 );
 				} );
@@ -1227,12 +1218,12 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 										} ).ToList();
 
 
-				List<UkarbeitsprofilEntity.IData> presentEmoloyeesNotWorkingTodayProfiles = That.GetPresentEmoloyeesNotWorkingTodayProfiles(datToday,
+				List<UkarbeitsprofilEntity.IData> presentEmployeesNotWorkingTodayProfiles = That.GetPresentEmployeesNotWorkingTodayProfiles(datToday,
 					presentEmployeeIDs).ToList();
 				
 				IEnumerable<DayBookingAbsences> halfDayPartialPresent = Get_Half_Day_Partial_Present( That, datToday, absenceList );
 
-				List<int> presentEmoloyeesNotWorkingTodayIDs = presentEmoloyeesNotWorkingTodayProfiles.Select( item =>
+				List<int> presentEmployeesNotWorkingTodayIDs = presentEmployeesNotWorkingTodayProfiles.Select( item =>
 				{
 					int? id = item.MitarbeiterId;
 
@@ -1243,7 +1234,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				} ).ToList();
 
 
-				presentEmployeeIDs = presentEmployeeIDs.Except(presentEmoloyeesNotWorkingTodayIDs).ToList();
+				presentEmployeeIDs = presentEmployeeIDs.Except(presentEmployeesNotWorkingTodayIDs).ToList();
 
 				_resultList = presentEmployeeIDs.Select( item => new AbsentEmployeeInfo
 				{
@@ -1278,7 +1269,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 				maIdsList = employedEmployeeIDs;
 				
-				IEnumerable<UkarbeitsprofilEntity.IData> profilesWorkingToday = Get_Working_Poeple_For_Day( datToday, That.Queries.GetUkarbeitsprofilEntityByIDs(maIdsList, datToday) );
+				IEnumerable<UkarbeitsprofilEntity.IData> profilesWorkingToday = Get_Working_People_For_Day( datToday, That.Queries.GetUkarbeitsprofilEntityByIDs(maIdsList, datToday) );
 				
 				IEnumerable<UkfehlzeitEntity.IData> absenceList = That.Queries.GetAbsenceTimesByDay(profilesWorkingToday.Select(p =>
 								{
@@ -1327,26 +1318,26 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 				// booking plus an afternoon booking counts as booked for the whole day.
 				return profilesWorkingToday
 					.GroupJoin( hooks, profile => profile.MitarbeiterId, hook => hook.idEmployee, ( profile, hook ) => new { _p = profile, _h = hook } )
-					.Where( t => ( t._h == null ) || !t._h.Any() || ( t._h.First().type != HooksTimeTypes.ganzerTag && Is_The_Not_Booked_Part_of_The_Day_Working_Time( t._p, new DayBookingAbsences { id = 0, idEmployee = t._h.First().idEmployee, type = AbsentEmployeesCalculation.GetPresentEmployeesImlementation.MixType( t._h.First().type, ( ( t._h.Count() > 1 ) ? t._h.ElementAt( 1 ).type : t._h.First().type ) ) }, datToday ) ) )
+					.Where( t => ( t._h == null ) || !t._h.Any() || ( t._h.First().type != HooksTimeTypes.ganzerTag && Is_The_Not_Booked_Part_of_The_Day_Working_Time( t._p, new DayBookingAbsences { id = 0, idEmployee = t._h.First().idEmployee, type = AbsentEmployeesCalculation.GetPresentEmployeesImplementation.MixType( t._h.First().type, ( ( t._h.Count() > 1 ) ? t._h.ElementAt( 1 ).type : t._h.First().type ) ) }, datToday ) ) )
 					.Select( x =>
 					{
-						Tuple<bool, bool> Oresent = GetResultingPresence(x._p, x._h, datToday);
+						Tuple<bool, bool> presence = GetResultingPresence(x._p, x._h, datToday);
 						return new AbsentEmployeeInfo
 						{
 							Id = x._p.MitarbeiterId ?? 0,
 							DateFrom = datToday,
 							DateTo = datToday,
 							SubstituteStatus = SubstituteStatus.unknown,
-							AbsenceType = PresenceTypeText( Oresent )
+							AbsenceType = PresenceTypeText( presence )
 						};
 					} ).ToList();
 			}
 			
 			internal static IEnumerable<DayBookingAbsences> Get_Half_Day_Partial_Present( AbsentEmployeesCalculation that, DateTime datToday, List<UkfehlzeitEntity.IData> absenceList )
 			{
-				var absPartial = AbsentEmployeesCalculation.GetPresentEmployeesImlementation.GetHalfDayBookingsIfTherIsOnlyOneBookingThatDay( absenceList );
+				var absPartial = AbsentEmployeesCalculation.GetPresentEmployeesImplementation.GetHalfDayBookingsIfThereIsOnlyOneBookingThatDay( absenceList );
 
-				var profilesWorkingToday = that.GetEmoloyeesNotWorkingTodayProfiles(datToday,
+				var profilesWorkingToday = that.GetEmployeesNotWorkingTodayProfiles(datToday,
 									absPartial.Select( x => x.idEmployee ).ToList() ).ToList();
 
 				return absPartial.Join( profilesWorkingToday, azp => azp.idEmployee, abs => abs.MitarbeiterId
@@ -1363,7 +1354,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			{
 				// azpWorkingHoursOnThatDay muss entweder nachmittags oder vormittags den Wert 1 haben
 
-				Tuple<bool, bool> t = Get_Tuple_Work_Morning_Work_Afternooon(azp, datToday);
+				Tuple<bool, bool> t = Get_Tuple_Work_Morning_Work_Afternoon(azp, datToday);
 
 				if ( !t.Item1 && !t.Item2 )
 					return false;
@@ -1386,7 +1377,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			/// above 0 counts as a full working day. The nullable TageMode and weekday values are
 			/// read with .Value, so a profile missing them throws.
 			/// </summary>
-			static internal Tuple<bool, bool> Get_Tuple_Work_Morning_Work_Afternooon(UkarbeitsprofilEntity.IData azp, DateTime datToday)
+			static internal Tuple<bool, bool> Get_Tuple_Work_Morning_Work_Afternoon(UkarbeitsprofilEntity.IData azp, DateTime datToday)
 			{
 				bool h1 = true;
 				bool h2 = true;
@@ -1492,16 +1483,16 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			}
 
 
-			protected virtual void ConsiderAbsentEmployeeInfosForTheHalfDays( IList<AbsentEmployeeInfo> resultList, IEnumerable<DayBookingAbsences> ondDayBookingAbsences, List<int> presentEmployeeIDs, DateTime datToday )
+			protected virtual void ConsiderAbsentEmployeeInfosForTheHalfDays( IList<AbsentEmployeeInfo> resultList, IEnumerable<DayBookingAbsences> oneDayBookingAbsences, List<int> presentEmployeeIDs, DateTime datToday )
 			{
-				ondDayBookingAbsences.ToList().ForEach( x =>
+				oneDayBookingAbsences.ToList().ForEach( x =>
 				{
 					// The half-day employees are appended to the ID list the caller passes in, so
 					// later name and contact lookups include them.
 					presentEmployeeIDs.Add( x.idEmployee );
 				} );
 
-				var abss = ondDayBookingAbsences.Select( x => new AbsentEmployeeInfo
+				var abss = oneDayBookingAbsences.Select( x => new AbsentEmployeeInfo
 				{
 					Id = x.idEmployee,
 					DateFrom = datToday,
@@ -1521,7 +1512,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			/// afternoon. An employee with more than one such booking on that day is dropped, so
 			/// only an unambiguous half-day booking goes on.
 			/// </summary>
-			private static IEnumerable<DayBookingAbsences> GetHalfDayBookingsIfTherIsOnlyOneBookingThatDay( List<UkfehlzeitEntity.IData> absenceList )
+			private static IEnumerable<DayBookingAbsences> GetHalfDayBookingsIfThereIsOnlyOneBookingThatDay( List<UkfehlzeitEntity.IData> absenceList )
 			{
 				// Von equal to Bis also matches two null dates.
 				return absenceList
@@ -1557,7 +1548,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 					RawAbsence = a,
 					Von = a.Von ?? DateTime.MinValue,
 					Bis = a.Bis ?? DateTime.MinValue
-				} ).Where( h => h.type != 0 );
+				} ).Where( h => h.type != HooksTimeTypes.ohneMittag );
 			}
 
 			[SuppressMessage( "Microsoft.Usage", "CA1801:ReviewUnusedParameters", MessageId = "datToday" )]
@@ -1611,10 +1602,10 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 				_resultList.Join(forCommunication, left => left.Id, right => right.BesitzerId, (a, b) =>
 				{
-					if ( b.KommTypId == 8 )
+					if ( b.KommTypId == (int)KommIDs.companyemail )
 						a.Mail = b.KommText;
 
-					if ( b.KommTypId == 3 )
+					if ( b.KommTypId == (int)KommIDs.companytel )
 						a.Phone = b.KommText;
 
 					return a;

@@ -31,7 +31,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
             // Negative ids mean the list was built from a superior rather than a department, which
             // the calculation receives as summingUpBuildings.
             var summingUpBuildings = departmentId < 0;
-            return Calc.GetData_(referenceDate, memberIds, summingUpBuildings, departmentName, absentFunction)?.Cast<AbsentEmployeeInfo>();
+            return Calc.GetData(referenceDate, memberIds, summingUpBuildings, departmentName, absentFunction)?.Cast<AbsentEmployeeInfo>();
         }
 
         public IEnumerable<AbsentEmployeeInfo> GetAbsentEmployeeListFromTo(DateTime dateFrom, DateTime dateTo, int idEmployee, int superiorId, AbsentFunction absentFunction)
@@ -71,16 +71,16 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
         private List<int> RetrieveEmployeesFromSuperior(int superiorId)
         {
-            var mitarbeiterEntityList = Qeries.GetMitarbeiterEntitySbySuberior(superiorId);
+            var mitarbeiterEntityList = Qeries.GetMitarbeiterEntitySbySuperior(superiorId);
             return mitarbeiterEntityList.Select(m => m.MitarbeiterId).ToList();
         }
 
         public IEnumerable<int> GetAllVisibleGroupIdsForEmployee(int idEmployee)
         {
-            return GroupIdsOfE(idEmployee);
+            return GroupIdsOfEmployee(idEmployee);
         }
 
-        private List<int> RetrieveEmployeesFromDepartment(int idEmlpoyee, int departmentId, out string departmentName)
+        private List<int> RetrieveEmployeesFromDepartment(int idEmployee, int departmentId, out string departmentName)
         {
             departmentName = null;
             List<int> groupEmployee;
@@ -109,22 +109,22 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
                 // groups and their descendants instead of everyone.
                 if (IsLimited())
                 {
-                    var allDepartment = GroupIdsOfE(idEmlpoyee);
+                    var allDepartment = GroupIdsOfEmployee(idEmployee);
                     groupEmployee = Qeries.GetMitgruppeEntityList(allDepartment).Select(m => m.MitarbeiterId).ToList();
                 }
                 else
                 {
                     // Company, all employees
-                    groupEmployee = Qeries.GetMitarbeiterEntitySbySuberior(0).Select(m => m.MitarbeiterId).ToList();
+                    groupEmployee = Qeries.GetMitarbeiterEntitySbySuperior(0).Select(m => m.MitarbeiterId).ToList();
                 }
             }
             return groupEmployee;
         }
 
-        private static IList<int> GroupIdsOfE(int idEmlpyee)
+        private static IList<int> GroupIdsOfEmployee(int idEmployee)
         {
             // Static, so it builds its own query object instead of using Qeries.
-            var myGroup = new AbsentEmployeesQueries().GetGruppeEntityListOfMyEmployee(idEmlpyee).Select(x => x.GruppeId).ToList();
+            var myGroup = new AbsentEmployeesQueries().GetGruppeEntityListOfMyEmployee(idEmployee).Select(x => x.GruppeId).ToList();
             return QueryGroupTree.GetSelfDescendantsGrouIDs(myGroup);
         }
 

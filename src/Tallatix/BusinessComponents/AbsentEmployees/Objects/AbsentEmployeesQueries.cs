@@ -31,12 +31,12 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		{
 			// Adding 0 means the IN list always has at least one value, even when ids is empty.
 			// Rows whose GruppeId is 0 also match.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			// All terms added to WherePhrase must hold together. The result is unordered.
 			var Query = new EntityQuery();
-			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(MitgruppeEntity.Fields.GruppeId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(MitgruppeEntity.Fields.GruppeId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			return GetEntityInterfaceList<MitgruppeEntity, MitgruppeEntity.IData>(Query);
 		}
 
@@ -44,11 +44,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		{
 			// 0 is appended so the IN list is never empty. Rows with MitarbeiterId 0 match as
 			// well.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var Query = new EntityQuery();
-			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(MitgruppeEntity.Fields.MitarbeiterId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(MitgruppeEntity.Fields.MitarbeiterId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			// The FlagStammgruppe term goes into WhereClause, not WherePhrase, unlike the id
 			// filter above. How the two combine depends on EntityQuery.
 			if (onlyWithStammgruppe)
@@ -61,8 +61,8 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual IList<MiteinaustrEntity.IData> GetMiteinaustrEntityEmployedSList(IEnumerable<int> ids, DateTime datToday)
 		{
 			// 0 is appended so the IN list is never empty, even when ids is empty.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var Query = new EntityQuery();
 			// This OR group matches rows with no Austritt, or rows where Austritt compares against
@@ -72,20 +72,20 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			whereClause.Terms.Add(WhereTerm.CreateIsNull(SqlExpression.FieldInfo(MiteinaustrEntity.Fields.Austritt)));
 			whereClause.Terms.Add(WhereTerm.CreateCompare(SqlExpression.Date(datToday), SqlExpression.FieldInfo(MiteinaustrEntity.Fields.Austritt), CompareOperator.LessThan));
 			Query.WherePhrase.SubClauses.Add(whereClause);
-			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(MiteinaustrEntity.Fields.MitarbeiterId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(MiteinaustrEntity.Fields.MitarbeiterId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			Query.WherePhrase.Terms.Add(WhereTerm.CreateCompare(SqlExpression.Date(datToday), SqlExpression.FieldInfo(MiteinaustrEntity.Fields.Eintritt), CompareOperator.GreaterEqual));
 			return GetEntityInterfaceList<MiteinaustrEntity, MiteinaustrEntity.IData>(Query);
 		}
 
-		internal virtual IList<MiteinaustrEntity.IData> GetMiteinaustrEntityEmployedSAusgetreten(IEnumerable<int> ids, DateTime lowerBounderie)
+		internal virtual IList<MiteinaustrEntity.IData> GetMiteinaustrEntityEmployedSAusgetreten(IEnumerable<int> ids, DateTime lowerBoundary)
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var Query = new EntityQuery();
-			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(MiteinaustrEntity.Fields.MitarbeiterId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
-			Query.WherePhrase.Terms.Add(WhereTerm.CreateCompare(SqlExpression.Date(lowerBounderie), SqlExpression.FieldInfo(MiteinaustrEntity.Fields.Austritt), CompareOperator.LessEqual));
+			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(MiteinaustrEntity.Fields.MitarbeiterId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
+			Query.WherePhrase.Terms.Add(WhereTerm.CreateCompare(SqlExpression.Date(lowerBoundary), SqlExpression.FieldInfo(MiteinaustrEntity.Fields.Austritt), CompareOperator.LessEqual));
 			// The newest Austritt comes first, so callers taking the first row per employee get
 			// the latest exit.
 			Query.OrderByTerms.Add(new OrderByTerm(MiteinaustrEntity.Fields.Austritt, OrderByDirection.Descending));
@@ -102,11 +102,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual IList<GruppeEntity.IData> GetGruppeEntityList(IEnumerable<int> ids)
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var Query = new EntityQuery();
-			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(GruppeEntity.Fields.GruppeId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(GruppeEntity.Fields.GruppeId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			return GetEntityInterfaceList<GruppeEntity, GruppeEntity.IData>(Query);
 		}
 
@@ -121,22 +121,22 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual IEnumerable<ViewfehlzeitartalleEntity.IData> GetAllAbwArten(IEnumerable<int> ids)
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var query = new EntityQuery();
-			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(ViewfehlzeitartalleEntity.Fields.FehlzeitartId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(ViewfehlzeitartalleEntity.Fields.FehlzeitartId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			return GetEntityInterfaceList<ViewfehlzeitartalleEntity, ViewfehlzeitartalleEntity.IData>(query);
 		}
 
 		internal virtual IEnumerable<UkfehlzeitEntity.IData> GetAbsenceTimesByDay(IEnumerable<int> ids, System.DateTime dateDay)
 		{
 			// 0 is appended so the IN list is never empty. Rows with MitarbeiterId 0 match too.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var query = new EntityQuery();
-			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(UkfehlzeitEntity.Fields.MitarbeiterId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(UkfehlzeitEntity.Fields.MitarbeiterId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			// This matches absences whose Von..Bis range includes dateDay. Whether the ends count
 			// depends on how CreateBetween builds the SQL.
 			query.WherePhrase.Terms.Add(WhereTerm.CreateBetween(SqlExpression.Date(dateDay), SqlExpression.FieldInfo(UkfehlzeitEntity.Fields.Von), SqlExpression.FieldInfo(UkfehlzeitEntity.Fields.Bis)));
@@ -178,7 +178,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 			// 0 is the "no booking" result. It is returned when neither half of the day is set,
 			// including when no day record exists.
-			var buchungszeit = (HooksTimeTypes)0;
+			var buchungszeit = HooksTimeTypes.ohneMittag;
 
 			// Both halves are tested first, so a day with morning and afternoon yields FullDay
 			// alone, not Morning | Afternoon.
@@ -211,7 +211,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			// Only the first entry of dayItems is used. An empty sequence gives 0.
 			var buchungszeittyp = GetAbsenceMorningAfternoonTuple3(dateToday, dayItems);
 
-			var buchungszeit = (HooksTimeTypes)0;
+			var buchungszeit = HooksTimeTypes.ohneMittag;
 
 			// Both halves are tested first, so a full day maps to FullDay rather than two separate
 			// flags.
@@ -301,7 +301,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal static HooksTimeTypes GetAbsenceTimeBookingTypeImpl(UkfehlzeitEntity.IData absence, Func<Tuple<bool,bool>> GetMorningAfternoonTuple)
 		{
 			// Der BuchZeittyp wird anhand zuverlässiger Angaben berechnet
-			var buchungszeit = (HooksTimeTypes)0;
+			var buchungszeit = HooksTimeTypes.ohneMittag;
 
 			// Zeiteinheit 3 is the same value the day queries exclude. Here it ends with an empty
 			// booking type.
@@ -342,11 +342,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual IEnumerable<UkfehlzeitEntity.IData> GetAbsenceTimesByDay(IEnumerable<int> ids, DateTime dateDay, DateTime to)
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var query = new EntityQuery();
-			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(UkfehlzeitEntity.Fields.MitarbeiterId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(UkfehlzeitEntity.Fields.MitarbeiterId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			// The overlap test is added as one OR sub-clause, so it combines with the id,
 			// Zeiteinheit and IstGeplant terms as a unit.
 			var intersect = SQLCreateIntersects(dateDay, to, SqlExpression.FieldInfo(UkfehlzeitEntity.Fields.Von), SqlExpression.FieldInfo(UkfehlzeitEntity.Fields.Bis));
@@ -387,11 +387,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 			IEnumerable<int> ids, DateTime startingFrom )
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var query = new EntityQuery();
-			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(VertreterEntity.Fields.FehlzeitId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(VertreterEntity.Fields.FehlzeitId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			query.WherePhrase.Terms.Add(WhereTerm.CreateCompare(SqlExpression.Date(startingFrom), SqlExpression.FieldInfo(VertreterEntity.Fields.Bis), CompareOperator.LessEqual));
 			
 			// Ordering by FehlzeitId and then Von keeps all substitutes for one absence together
@@ -405,11 +405,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual IList<VertreterEntity.IData> GetSubstitutionListByFreeList( IEnumerable<int> ids )
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add( 0 );
+			var listIds = ids.ToList();
+			listIds.Add( 0 );
 
 			var query = new EntityQuery();
-			query.WherePhrase.Terms.Add( WhereTerm.CreateIn( SqlExpression.FieldInfo( VertreterEntity.Fields.MitarbeiterId ), new SqlConstantCollection( useless.Select( id => new SqlConstant( id ) ) ) ) );
+			query.WherePhrase.Terms.Add( WhereTerm.CreateIn( SqlExpression.FieldInfo( VertreterEntity.Fields.MitarbeiterId ), new SqlConstantCollection( listIds.Select( id => new SqlConstant( id ) ) ) ) );
 			query.WherePhrase.Terms.Add( WhereTerm.CreateCompare( SqlExpression.Number( 0 ), SqlExpression.FieldInfo( VertreterEntity.Fields.Default ), CompareOperator.LessThan ) );
 
 			// Sorted by absence and then by start, the same as
@@ -423,11 +423,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual IEnumerable<MitkommEntity.IData> GetCommunicationData(IEnumerable<int> ids)
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var query = new EntityQuery();
-			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(MitkommEntity.Fields.BesitzerId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(MitkommEntity.Fields.BesitzerId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			// Only these four contact types are loaded: private and company phone, and private and
 			// company email.
 			var types = new[] { KommIDs.privatetel, KommIDs.companytel, KommIDs.privateemail, KommIDs.companyemail };
@@ -440,12 +440,12 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual IEnumerable<Lannetra.AbsentTimes.Internal.Generated.Lx.MitarbeiterEntity.IData> GetMitarbeiterEntityS(IEnumerable<int> ids)
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var Query = new EntityQuery();
 
-			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(Lannetra.AbsentTimes.Internal.Generated.Lx.MitarbeiterEntity.Fields.MitarbeiterId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(Lannetra.AbsentTimes.Internal.Generated.Lx.MitarbeiterEntity.Fields.MitarbeiterId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			// Employees whose Geloescht or Gesperrt field is not 0 are left out.
 			Query.WherePhrase.Terms.Add(WhereTerm.CreateCompare(SqlExpression.Number(0),
 				SqlExpression.FieldInfo(Lannetra.AbsentTimes.Internal.Generated.Lx.MitarbeiterEntity.Fields.Geloescht), CompareOperator.Equal));
@@ -459,12 +459,12 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual IEnumerable<UkarbeitsprofilEntity.IData> GetUkarbeitsprofilEntityByIDs(IEnumerable<int> ids, DateTime datToday)
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add( 0 );
+			var listIds = ids.ToList();
+			listIds.Add( 0 );
 
 			var Query = new EntityQuery();
 			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.MitarbeiterId),
-				new SqlConstantCollection(useless.Select( id => new SqlConstant( id ) ).ToList())));
+				new SqlConstantCollection(listIds.Select( id => new SqlConstant( id ) ).ToList())));
 			// Only profiles whose GueltigVon..GueltigBis range includes datToday are loaded.
 			Query.WherePhrase.Terms.Add(WhereTerm.CreateBetween(
 				SqlExpression.Date(datToday), SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.GueltigVon),
@@ -476,12 +476,12 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		{
 			// 0 is appended so the IN list is never empty. This is the same query as
 			// GetUkarbeitsprofilEntityByIDs with the arguments in the other order.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var Query = new EntityQuery();
 			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.MitarbeiterId),
-				new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+				new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			Query.WherePhrase.Terms.Add(WhereTerm.CreateBetween(
 				SqlExpression.Date(datToday), SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.GueltigVon),
 				SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.GueltigBis)));
@@ -491,12 +491,12 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual IEnumerable<UkarbeitsprofilEntity.IData> GetUkarbeitsprofilEntityByFreeTodayS(DateTime datToday, IEnumerable<int> ids)
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var Query = new EntityQuery();
 			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.MitarbeiterId),
-				new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+				new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			Query.WherePhrase.Terms.Add(WhereTerm.CreateBetween(
 				SqlExpression.Date(datToday), SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.GueltigVon),
 				SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.GueltigBis)));
@@ -547,12 +547,12 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		internal virtual IEnumerable<UkarbeitsprofilEntity.IData> GetUkarbeitsprofilEntityByFreeTodaySOrPartialFreeDay(DateTime datToday, IEnumerable<int> ids)
 		{
 			// 0 is appended so the IN list is never empty.
-			var useless = ids.ToList();
-			useless.Add(0);
+			var listIds = ids.ToList();
+			listIds.Add(0);
 
 			var Query = new EntityQuery();
 			Query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.MitarbeiterId),
-				new SqlConstantCollection(useless.Select(id => new SqlConstant(id)).ToList())));
+				new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)).ToList())));
 			Query.WherePhrase.Terms.Add(WhereTerm.CreateBetween(
 				SqlExpression.Date(datToday), SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.GueltigVon),
 				SqlExpression.FieldInfo(UkarbeitsprofilEntity.Fields.GueltigBis)));
@@ -651,7 +651,7 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 
 		//Alle Mitarbeiter mit Vorgesetztem
 		internal virtual IEnumerable<Lannetra.AbsentTimes.Internal.Generated.Lx.MitarbeiterEntity.IData>
-			GetMitarbeiterEntitySbySuberior(int id)
+			GetMitarbeiterEntitySbySuperior(int id)
 		{
 			// Hole Eintritt, Austritt und ggf. Vorgesetzte(n) der mitarbeiter raus
 			var Query = new EntityQuery();
@@ -711,11 +711,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		public static IEnumerable<UkurlaubsantragEntity.IData> GetAntraege(ICollection<int> ids)
 		{
 			// 0 is appended so the IN list is never empty. ids must not be null.
-			var useless = ids.ToList();
-			useless.Add( 0 );
+			var listIds = ids.ToList();
+			listIds.Add( 0 );
 
 			var query = new EntityQuery();
-			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(UkurlaubsantragEntity.Fields.FehlzeitId), new SqlConstantCollection(useless.Select(id => new SqlConstant(id)))));
+			query.WherePhrase.Terms.Add(WhereTerm.CreateIn(SqlExpression.FieldInfo(UkurlaubsantragEntity.Fields.FehlzeitId), new SqlConstantCollection(listIds.Select(id => new SqlConstant(id)))));
 			// Only requests whose Status is exactly the string "beantragt" are loaded. Requests in
 			// any other status are left out.
 			query.WherePhrase.Terms.Add(WhereTerm.CreateCompare(SqlExpression.String("beantragt"), SqlExpression.FieldInfo(UkurlaubsantragEntity.Fields.Status), CompareOperator.Equal));

@@ -31,7 +31,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
 
         private int WriteGeburtstageImpl(int xDaysBefore, int year, int user, JubileeType desiredType)
         {
-            var employees = new AbsentEmployeesQueries().GetMitarbeiterEntitySbySuberior(0);
+            var employees = new AbsentEmployeesQueries().GetMitarbeiterEntitySbySuperior(0);
 
             var lWriteOK = 0;
             foreach (var employee in employees)
