@@ -298,8 +298,6 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
         [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
         public IList<IJubileeInfo> OpenAllJubilees(DateTime datToday, int user)
         {
-            const int geburtstag = 3;
-
             var query = new EntityQuery();
 
             query.WherePhrase.Terms.Add(
@@ -336,7 +334,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
             qroot.SubClauses.Add(qdays2);
 
             query.WherePhrase.Terms.Add(
-               WhereTerm.CreateCompare(SqlExpression.Number(geburtstag),
+               WhereTerm.CreateCompare(SqlExpression.Number((int)JubileeType.DeleteAll),
                                        SqlExpression.FieldInfo(JubileeEntity.Fields.IDType),
                                        CompareOperator.NotEqualTo));
 
@@ -362,7 +360,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
                                                 {
                                                     Id = x.Id,
                                                     EmployeeId = x.MitarbeeiterId ?? 0,
-                                                    Text = (x.IDType ?? 0) == 1 ? ". Geburtstag" : " Jahre im Betrieb",
+                                                    Text = (x.IDType ?? 0) == (int)JubileeType.Birthday ? ". Geburtstag" : " Jahre im Betrieb",
                                                     DatOrigin = x.datOrigin ?? DateTime.MinValue,
                                                     Dat = x.Day ?? DateTime.MinValue
                                                 };
@@ -455,13 +453,13 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
         /// </summary>
         public void RefreshTable(int user)
         {
-            var iMaxID = GetMaxREfreshID();
+            var iMaxID = GetMaxRefreshID();
             // A stamp of 0 is made non-zero first, so the refresh check always has a real stamp to
             // record.
             if (iMaxID == 0)
             {
                 SetDirty();
-                iMaxID = GetMaxREfreshID();
+                iMaxID = GetMaxRefreshID();
             }
 
             InternalRefresh(user, iMaxID, false);
@@ -622,11 +620,11 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
                     }.Save();
             }
 
-            var iMaxID = GetMaxREfreshID();
+            var iMaxID = GetMaxRefreshID();
             if (iMaxID == 0)
             {
                 SetDirty();
-                iMaxID = GetMaxREfreshID();
+                iMaxID = GetMaxRefreshID();
             }
 
             // Forcing the refresh rewrites reminders even though this stamp may already be
@@ -657,7 +655,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
         /// Returns the count from GetCountQuery, or 0 when it is null. That count is used as the
         /// refresh stamp.
         /// </summary>
-        private static int GetMaxREfreshID()
+        private static int GetMaxRefreshID()
         {
             var queryEntity = new QueryEntityAccessor<GetCountQuery>();
             var enqu = queryEntity.LoadEntities(new SqlParameterCollection(), GetCountQuery.Selects.GetCount);
