@@ -215,7 +215,7 @@ namespace Lannetra.Service.Intranet.Connection
         }
 
         /// <summary>
-        /// Compares two objects of the tpye <see cref="InboxItem"/> for their equality.
+        /// Compares two objects of the type <see cref="InboxItem"/> for their equality.
         /// </summary>
         /// <param name="left">The first object to be compared.</param>
         /// <param name="right">The second object to be compared.</param>
@@ -231,7 +231,7 @@ namespace Lannetra.Service.Intranet.Connection
         }
 
         /// <summary>
-        /// Compares two objects of the tpye <see cref="InboxItem"/> for their inequality.
+        /// Compares two objects of the type <see cref="InboxItem"/> for their inequality.
         /// </summary>
         /// <param name="left">The first object to be compared.</param>
         /// <param name="right">The second object to be compared.</param>

@@ -50,9 +50,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
 
         internal static IList<TInterface> GetEntityInterfaceList<T, TInterface>(EntityQuery query) where T : class, IEntity
         {
-            var loadEntities = new EntityAccessor<T>().LoadEntities(query);
-            IList<TInterface> returnedList = loadEntities.Select(o => (TInterface)(object)(o as IEntityDataHandler).Data).ToList();
-            return returnedList;
+            return new EntityAccessor<T>().LoadEntities(query).Select(o => (TInterface)o.Data).ToList();
         }
 
         /// <summary>
@@ -144,7 +142,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
                     element.SubstituteName = string.Format(CultureInfo.InvariantCulture, "{0}, {1}",
                           item.SubstituteName, item.SubstituteFirstName);
                 else
-                    element.SubstituteName = element.SubstituteName = item.SubstituteName;
+                    element.SubstituteName = item.SubstituteName;
                 element.HasIndividualAddOnHolidays = item.fzArtZu > 0 ? "ja" : "nein";
 
                 shortinfo.Add(element);
@@ -297,11 +295,11 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
             var employeds = new HashSet<int>();
 
             var provider = SessionInstance.Instance.Context.GetProviderInstance("Company");
-            var vandatoday = DateTime.Today.ToString("yyyy-MM-dd");
+            var today = DateTime.Today.ToString("yyyy-MM-dd");
 
             using (var dataReader = provider.NewCommand("SELECT lid_Mitarbeiter FROM LX_MIT_EINAUSTR " +
-                                                        " Where('" + vandatoday + "' BETWEEN datEintritt AND datAustritt)" +
-                                                        " OR(datEintritt <= '" + vandatoday + "' AND datAustritt is null )").ExecuteReader())
+                                                        " Where('" + today + "' BETWEEN datEintritt AND datAustritt)" +
+                                                        " OR(datEintritt <= '" + today + "' AND datAustritt is null )").ExecuteReader())
             {
                 while (dataReader.Read())
                 {
@@ -724,7 +722,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
                 }
 
                 var newObjectNeeded = false;
-                if (0 == (int)group.Id)
+                if (0 == group.Id)
                 {
                     persister = new DefaultPersister<GroupPropertiesEntity>(this.Context);
                     newObjectNeeded = true;
@@ -732,7 +730,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
                 else
                 {
                     var query = new EntityQuery();
-                    query.WherePhrase.Terms.AddCompare(GroupPropertiesEntity.Fields.GroupId, CompareOperator.Equal, (int)group.Id);
+                    query.WherePhrase.Terms.AddCompare(GroupPropertiesEntity.Fields.GroupId, CompareOperator.Equal, group.Id);
 
                     GroupPropertiesEntity entity;
                     if (!accessor.TryLoadEntity(query, out entity))
@@ -800,7 +798,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
             var entity = (GroupPropertiesEntity)groupProperties.Persister.Entity;
             var group = (IGroup)groupProperties.Parent;
 
-            entity.GroupId = (int)group.Id;
+            entity.GroupId = group.Id;
         }
 
         /// <summary>
@@ -983,9 +981,9 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
             foreach (var entity in queryResultList)
             {
                 var persister = new DefaultPersister<VacationBlockerEntity>(entity);
-                var new1 = new VacationBlocker(this.Instance, persister);
-                new1.MarkOld();
-                returnCollection.Add(new1);
+                var vacationBlocker = new VacationBlocker(this.Instance, persister);
+                vacationBlocker.MarkOld();
+                returnCollection.Add(vacationBlocker);
             }
 
             return returnCollection;
@@ -1054,9 +1052,9 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
             foreach (var entity in queryResultList)
             {
                 var pers = new DefaultPersister<VacationBlockerEntity>(entity);
-                var new1 = new MinimumPresenceRule(this.Instance, pers);
-                new1.MarkOld();
-                returnCollection.Add(new1);
+                var minimumPresenceRule = new MinimumPresenceRule(this.Instance, pers);
+                minimumPresenceRule.MarkOld();
+                returnCollection.Add(minimumPresenceRule);
             }
 
             return returnCollection;

@@ -6,7 +6,7 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
 	internal static class XmlDataTypes
 	{
 
-		#region oulgein
+		#region Konstanten
 
 		/// <summary>
 		/// These strings are XML type names, so they must keep this exact spelling.
@@ -15,6 +15,6 @@ namespace Tallatix.BusinessComponents.AbsentTimes.Objects
 		public const string INTEGER = "i4";
 		public const string DATE = "datetime";
 
-		#endregion oulgein
+		#endregion Konstanten
 	}
 }
