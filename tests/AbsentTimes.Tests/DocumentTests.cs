@@ -10,7 +10,7 @@ using Xunit;
 namespace AbsentTimes.Tests
 {
     /// <summary>
-    /// Documents, the vacation card and request attachments (jobs 8, 17 and 18).
+    /// Documents, the vacation card and request attachments.
     /// </summary>
     public class DocumentTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace AbsentTimes.Tests
 {
     /// <summary>
-    /// Employee lists and employee details (jobs 1 and 2).
+    /// Employee lists and employee details.
     /// </summary>
     public class EmployeeTests
     {

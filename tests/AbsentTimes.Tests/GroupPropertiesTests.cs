@@ -9,7 +9,7 @@ using Xunit;
 namespace AbsentTimes.Tests
 {
     /// <summary>
-    /// Holidays, group properties, vacation blockers and minimum presence rules (jobs 6 and 7).
+    /// Holidays, group properties, vacation blockers and minimum presence rules.
     /// </summary>
     public class GroupPropertiesTests
     {

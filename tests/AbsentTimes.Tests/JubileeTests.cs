@@ -6,7 +6,7 @@ using Xunit;
 namespace AbsentTimes.Tests
 {
     /// <summary>
-    /// Birthday and service-anniversary reminders (job 11), for user 7.
+    /// Birthday and service-anniversary reminders, for user 7.
     /// </summary>
     public class JubileeTests
     {

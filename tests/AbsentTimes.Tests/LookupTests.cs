@@ -7,7 +7,7 @@ using Xunit;
 namespace AbsentTimes.Tests
 {
     /// <summary>
-    /// Absence types, departments, company options and employment (job 4).
+    /// Absence types, departments, company options and employment.
     /// </summary>
     public class LookupTests
     {

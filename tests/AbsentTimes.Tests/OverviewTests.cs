@@ -8,7 +8,7 @@ using Xunit;
 namespace AbsentTimes.Tests
 {
     /// <summary>
-    /// Who is absent, present or has left (jobs 5, 9 and 10), on Tuesday 2026-12-15.
+    /// Who is absent, present or has left, on Tuesday 2026-12-15.
     /// </summary>
     public class OverviewTests
     {

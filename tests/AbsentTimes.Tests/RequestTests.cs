@@ -10,7 +10,7 @@ using Xunit;
 namespace AbsentTimes.Tests
 {
     /// <summary>
-    /// Absence requests (jobs 12 to 16): Clara asks her superior Anna, with Bernd as deputy;
+    /// Absence requests: Clara asks her superior Anna, with Bernd as deputy;
     /// Dieter is a second superior.
     /// </summary>
     public class RequestTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace AbsentTimes.Tests
 {
     /// <summary>
-    /// Users and their passwords (job 3).
+    /// Users and their passwords.
     /// </summary>
     public class UserTests
     {
