@@ -1667,20 +1667,20 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 							}
 							else if ( ( tempHoliday.First().Vormittag ?? 0 ) > 0 )
 							{
-								var hh = from res 
+								var employeeRows = from res 
 											in _resultList
 											where res.Id == item.MitarbeiterId
 											select res;
 
-								if ( hh.Any() )
+								if ( employeeRows.Any() )
 								{
-									string t = hh.First().AbsenceType;
+									string t = employeeRows.First().AbsenceType;
 
 									// Length is read without a null check, but AbsenceType comes
 									// from PresenceTypeText, which never returns null.
 									if ( t.Length == 0 )
 									{
-										hh.First().AbsenceType = "nachmittags anwesend";
+										employeeRows.First().AbsenceType = "nachmittags anwesend";
 									}
 									else
 									{
@@ -1691,17 +1691,17 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 							}
 							else if ( ( tempHoliday.First().Nachmittag ?? 0 ) > 0 )
 							{
-								var tn = from result1 in _resultList
-									where result1.Id == item.MitarbeiterId
-									select result1;
+								var employeeRows = from res in _resultList
+									where res.Id == item.MitarbeiterId
+									select res;
 
-								if ( tn.Any() )
+								if ( employeeRows.Any() )
 								{
-									string t = tn.First().AbsenceType;
+									string t = employeeRows.First().AbsenceType;
 
 									if ( string.IsNullOrEmpty( t ) )
 									{
-										tn.First().AbsenceType = "vormittags anwesend";
+										employeeRows.First().AbsenceType = "vormittags anwesend";
 									}
 									else
 									{

@@ -681,10 +681,10 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		{
 			// The date filter is applied by the Default select through the DATE parameter. Only
 			// datToday is passed, no end date.
-			var accesor = new QueryEntityAccessor<EmployeeHoliday>();
+			var accessor = new QueryEntityAccessor<EmployeeHoliday>();
 			var parameter = new SqlParameterCollection();
 			parameter.Add(new SqlParameter(EmployeeHoliday.Parameters.DATE, datToday));
-			return accesor.LoadEntities(parameter, EmployeeHoliday.Selects.Default);
+			return accessor.LoadEntities(parameter, EmployeeHoliday.Selects.Default);
 		}
 
 		/// <summary>
@@ -696,11 +696,11 @@ namespace Tallatix.BusinessComponents.AbsentEmployees.Objects
 		public static IList<EmployeeHoliday> GetHolidays(DateTime from, DateTime to)
 		{
 			// From and To are passed to Select1. The doc comment marks the end as inclusive.
-			var accesor = new QueryEntityAccessor<EmployeeHoliday>();
+			var accessor = new QueryEntityAccessor<EmployeeHoliday>();
 			var parameter = new SqlParameterCollection();
 			parameter.Add(new SqlParameter(EmployeeHoliday.Parameters.From, from));
 			parameter.Add(new SqlParameter(EmployeeHoliday.Parameters.To, to));
-			return accesor.LoadEntities(parameter, EmployeeHoliday.Selects.Select1);
+			return accessor.LoadEntities(parameter, EmployeeHoliday.Selects.Select1);
 		}
 
 		/// <summary>
